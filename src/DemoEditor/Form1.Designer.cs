@@ -1,0 +1,6 @@
+namespace DemoEditor
+{
+    partial class Form1
+    {
+    }
+}

@@ -1,0 +1,83 @@
+using System;
+
+namespace DemoEditor._3DS
+{
+    /// <summary>
+    /// Tags of 3DS file chunks. Each value must equal the 16-bit tag read from the file, and ushort
+    /// matches that width. Members are not in numeric order, so values must never be derived from
+    /// position. FloatRGB, ByteRGB and the two percentage tags are generic sub-chunks that appear
+    /// inside material and light chunks. The member names stand as spelled, since callers use them.
+    /// </summary>
+    public enum ChunkID : ushort
+    {
+        M3DMagic = 0x4D4D,
+        Version = 0x0002,
+        ModelerData = 0x3D3D,
+        MasterScale = 0x0100,
+        ShadowMapSize = 0x1420,
+        BitmapBackground = 0x1100,
+        UseBitmapBackground = 0x1101,
+        SolidBackgroundColor = 0x1200,
+        UseSolidBackgroundColor = 0x1201,
+        AmbientLight = 0x2100,
+        NamedObject = 0x4000,
+        ObjectDoesntCastShadows = 0x4012,
+        ObjectDoesntReceiveShadows = 0x4017,
+        ObjectTriMesh = 0x4100,
+        TriMeshVertices = 0x4110,
+        TriMeshFaces = 0x4120,
+        TriMeshMaterial = 0x4130,
+        TriMeshTextureVertices = 0x4140,
+        TriMeshSmooothingGroups = 0x4150,
+        TriMeshTransformMatrix = 0x4160,
+        ObjectLight = 0x4600,
+        LightOff = 0x4620,
+        LightInnerRange = 0x4659,
+        LightOuterRange = 0x465A,
+        LightMultiplier = 0x465B,
+        SpotLight = 0x4610,
+        ShadowEnabled = 0x4630,
+        ObjectCamera = 0x4700,
+        CameraRange = 0x4720,
+        Material = 0xAFFF,
+        MaterialName = 0xA000,
+        MaterialAmbient = 0xA010,
+        MaterialDiffuse = 0xA020,
+        MaterialSpecular = 0xA030,
+        MaterialGlossiness = 0xA040,
+        MaterialShininess = 0xA041,
+        MaterialTransparency = 0xA050,
+        MaterialTwoSided = 0xA081,
+        MaterialFaceMap = 0xA088,
+        MaterialTexMap = 0xA200,
+        MaterialMapFileName = 0xA300,
+        MaterialMapUScale = 0xA354,
+        MaterialMapVScale = 0xA356,
+        MaterialMapUOffset = 0xA358,
+        MaterialMapVOffset = 0xA35A,
+        MaterialReflectionMap = 0xA220,
+        MaterialBumpMap = 0xA230,
+        MaterialBumpPercent = 0xA252,
+        KeyframerData = 0xB000,
+        ObjectNodeTag = 0xB002,
+        CameraNodeTag = 0xB003,
+        TargetNodeTag = 0xB004,
+        LightNodeTag = 0xB005,
+        LightTargetNodeTag = 0xB006,
+        SpotlightNodeTag = 0xB007,
+        FrameInformation = 0xB008,
+        NodeID = 0xB030,
+        NodeHeader = 0xB010,
+        NodePivot = 0xB013,
+        NodeBoundingBox = 0xB014,
+        PositionTrack = 0xB020,
+        RotationTrack = 0xB021,
+        ScaleTrack = 0xB022,
+        FOVTrack = 0xB023,
+        RollTrack = 0xB024,
+        IntPercentage = 0x0030,
+        FloatPercentage = 0x0031,
+        FloatRGB = 0x0010,
+        ByteRGB = 0x0011
+    }
+}
