@@ -5,8 +5,6 @@ using SlimDX;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using DemoEditor._3DS;
-using DemoEditor.Sound;
-using DemoEditor.Renderer;
 using System.IO;
 using System.IO.Compression;
 

@@ -9,8 +9,6 @@ using System.Xml.Serialization;
 using SlimDX.Direct3D9;
 using SlimDX;
 
-using demoScene;
-using DirectShow;
 
 namespace DemoEditor
 {
@@ -351,7 +349,7 @@ namespace DemoEditor
 		private System.Windows.Forms.ToolStripMenuItem noneToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem sampleHoldToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem restartToolStripMenuItem;
-		private System.Windows.Forms.TrackBar tb;
+		private TrackBar tb;
 
 		#endregion
 
