@@ -396,9 +396,8 @@ namespace DemoEditor
         /// <returns>example: a.jpg</returns>
         static public string getFileName(string fullPath)
         {
-            // Only backslash counts as a separator. A path using forward slashes is returned
-            // whole.
-            int i = fullPath.LastIndexOf("\\");
+            // Backslash and slash both count as separators.
+            int i = fullPath.LastIndexOfAny(new char[] { '\\', '/' });
             if (i != -1)
                 return fullPath.Substring(i + 1);
             else

@@ -97,6 +97,11 @@ namespace DemoEditor.Dialogs
         /// panel, so a panel height of zero gives an infinite or NaN ratio.
         /// </summary>
         private void DemoWindow_SizeChanged(object sender, EventArgs e) {
+            // Mono's auto-scaling resizes the window inside InitializeComponent, before the owner
+            // and its DX engine exist.
+            if (owner == null || owner.DxEngine == null) {
+                return;
+            }
             owner.DxEngine.DeviceLost = true;
             Helper.AspectRatio = (float)demoPanel.Width / demoPanel.Height;
             owner.resetDevice();
