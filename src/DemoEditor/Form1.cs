@@ -526,6 +526,9 @@ namespace DemoEditor
 			// The DX engine must exist before the window is shown: its SizeChanged handler reads
 			// DxEngine, and timerRender stops for good if DxEngine is null.
 			demoWindow = new DemoWindow(tb);
+			// Manual keeps the place its Load reads from window_default.setting (Mono would move
+			// it to a default place after Load).
+			demoWindow.StartPosition = FormStartPosition.Manual;
 			tb.startUpDX(demoWindow.DemoPanel);
 			mySound = new Sound("");
 			Helper.textureManager.ListView = listViewTextures;
@@ -539,6 +542,10 @@ namespace DemoEditor
 			setSoundEnabled(false);
 			setSineEnabled(false);
 			fctFoldUnfoldToolStripMenuItem1.Click += new EventHandler(fctFoldUnfoldToolStripMenuItem1_Click);
+			// The drags from the function and template lists end in their QueryContinueDrag, which
+			// only sees a Drop when the timeline accepts it.
+			pictureBox1.AllowDrop = true;
+			pictureBox1.DragOver += new DragEventHandler(pictureBox1_DragOver);
 		}
 
 		/// <summary>
@@ -732,14 +739,15 @@ namespace DemoEditor
 
 		/// <summary>
 		/// The zoom bar gives the visible seconds (1.3^value, 30 s by default), the pan bar a
-		/// fraction of the right edge and the vertical bar a pixel offset. renderParts also stores
-		/// the geometry every hit test uses, so the timeline must be painted before it is clicked.
+		/// fraction of the right edge and the vertical bar a pixel offset (value / 5). renderParts
+		/// also stores the geometry every hit test uses, so the timeline must be painted before it
+		/// is clicked.
 		/// </summary>
 		private void pictureBox1_Paint(object sender, PaintEventArgs e)
 		{
 			// renderParts scales to the clip width, so a partial repaint would get a wrong scale.
 			e.Graphics.SetClip(pictureBox1.ClientRectangle);
-			tb.renderParts(e.Graphics, (float)Math.Pow(1.3, hScrollBar2.Value), (float)hScrollBar1.Value / hScrollBar1.Maximum, vScrollBar1.Value / 10f);
+			tb.renderParts(e.Graphics, (float)Math.Pow(1.3, hScrollBar2.Value), (float)hScrollBar1.Value / hScrollBar1.Maximum, vScrollBar1.Value / 5f);
 			if (mouseMode == MM_SELECT_PARTS && mouseDown)
 			{
 				// The rectangle has a negative size while dragging up or left.
@@ -1137,6 +1145,11 @@ namespace DemoEditor
 				return;
 			}
 			enabledToolStripMenuItem_Click(sender, e);
+		}
+
+		private void pictureBox1_DragOver(object sender, DragEventArgs e)
+		{
+			e.Effect = DragDropEffects.Copy;
 		}
 
 		private void fctFoldUnfoldToolStripMenuItem1_Click(object sender, EventArgs e)

@@ -19,7 +19,7 @@ namespace DemoEditor.Tests
     /// does (DXEngine.syncToTime + render), read back through the SlimDX stand-in. The device and
     /// Helper are static, so every test that creates a device belongs to this collection.
     /// </summary>
-    [Collection("DX")]
+    [Collection("Device")]
     public class RenderTests : IDisposable
     {
         const int W = 320, H = 240;

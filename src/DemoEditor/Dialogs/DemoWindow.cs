@@ -190,6 +190,11 @@ namespace DemoEditor.Dialogs
         }
 
         private void DemoWindow_Resize(object sender, EventArgs e) {
+            // Not during Mono's auto-scaling in InitializeComponent: Load has not yet read the
+            // saved place that this would overwrite.
+            if (owner == null) {
+                return;
+            }
             saveWindowPositionToFile();
         }
         /// <summary>

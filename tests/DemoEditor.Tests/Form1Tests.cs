@@ -1,0 +1,307 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Threading;
+using System.Windows.Forms;
+using DemoEditor;
+using Xunit;
+
+namespace DemoEditor.Tests
+{
+    /// <summary>
+    /// The editor's timeline and menu jobs, driven through Form1's own handlers on a form that is
+    /// not shown: the timeline is painted into a bitmap (which lays out the parts for the hit
+    /// tests), then mouse, key and menu handlers are called as the controls would call them.
+    /// </summary>
+    public class Form1Tests : IDisposable
+    {
+        const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+
+        readonly Form1 editor = new Form1(new[] { "editmyass" });
+        readonly TrackBar tb;
+
+        public Form1Tests()
+        {
+            tb = (TrackBar)field(editor, "tb");
+        }
+
+        public void Dispose()
+        {
+            editor.Dispose();
+        }
+
+        static object field(object o, string name)
+        {
+            return o.GetType().GetField(name, Any).GetValue(o);
+        }
+
+        void call(string handler, params object[] args)
+        {
+            typeof(Form1).GetMethod(handler, Any).Invoke(editor, args);
+        }
+
+        void menu(string handler)
+        {
+            call(handler, null, EventArgs.Empty);
+        }
+
+        void mouse(string what, float x, float y, MouseButtons button = MouseButtons.Left)
+        {
+            call("pictureBox1_Mouse" + what, null, new MouseEventArgs(button, 1, (int)x, (int)y, 0));
+        }
+
+        void drag(float x0, float y0, float x1, float y1)
+        {
+            mouse("Down", x0, y0);
+            mouse("Move", x1, y1);
+            mouse("Up", x1, y1);
+        }
+
+        void paint()
+        {
+            PictureBox box = (PictureBox)field(editor, "pictureBox1");
+            using (Bitmap bmp = new Bitmap(box.Width, box.Height))
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                call("pictureBox1_Paint", null, new PaintEventArgs(g, new Rectangle(0, 0, 10, 10)));
+            }
+        }
+
+        List<Part> parts { get { return (List<Part>)field(tb, "parts"); } }
+
+        float lengthPixel { get { return (float)field(tb, "lengthPixel"); } }
+
+        /// <summary>
+        /// Edit > Create part, then a click in the first track at x; the layout is painted again.
+        /// </summary>
+        Part createPart(float x)
+        {
+            paint();
+            menu("toolStripMenuItemCreatePart_Click");
+            mouse("Down", x, 25);
+            mouse("Up", x, 25);
+            paint();
+            return parts[parts.Count - 1];
+        }
+
+        [Fact]
+        public void CreatePartThenClickAddsOneSelectedPartAtTheMouseTime()
+        {
+            Part a = createPart(416);
+            Part b = createPart(832);
+            Assert.Equal(2, parts.Count);
+            // 30 s shown by default across the picture box.
+            Assert.Equal(416 / lengthPixel, a.StartPos, 3);
+            Assert.Equal(832 / lengthPixel, b.StartPos, 3);
+            Assert.Equal(1, b.Length);
+            Assert.Equal(0, b.Track);
+            Assert.False(a.Selected);
+            Assert.True(b.Selected);
+        }
+
+        [Fact]
+        public void ClickRubberBandSelectAllAndNoneSelect()
+        {
+            Part a = createPart(416);
+            Part b = createPart(832);
+            mouse("Down", 420, 25);
+            mouse("Up", 420, 25);
+            Assert.True(a.Selected);
+            Assert.False(b.Selected);
+            // A band dragged up and left from empty space takes both parts.
+            drag(1000, 60, 380, 17);
+            Assert.True(a.Selected && b.Selected);
+            // A click on empty space selects nothing.
+            drag(600, 60, 600, 60);
+            Assert.False(a.Selected || b.Selected);
+            menu("toolStripMenuItemSelectAll_Click");
+            Assert.True(a.Selected && b.Selected);
+            menu("toolStripMenuItemSelectNone_Click");
+            Assert.False(a.Selected || b.Selected);
+        }
+
+        [Fact]
+        public void DraggingThePartBarMovesItAndDraggingItsEndChangesTheLength()
+        {
+            Part a = createPart(416);
+            float start = a.StartPos;
+            drag(420, 25, 503, 45);
+            Assert.Equal(start + 83 / lengthPixel, a.StartPos, 3);
+            Assert.Equal(1, a.Track);
+            paint();
+            float right = (a.StartPos + a.Length) * lengthPixel;
+            // Track 1 starts at 16 + 20 + 2; its part bar is 2 px below that.
+            drag(right - 2, 48, right - 2 + lengthPixel, 48);
+            Assert.Equal(2, a.Length, 2);
+            Assert.Equal(start + 83 / lengthPixel, a.StartPos, 3);
+        }
+
+        [Fact]
+        public void TopBarSetsThePlayheadAndMovesTheLoopEndAlsoWhenPannedAndZoomed()
+        {
+            paint();
+            drag(208, 5, 208, 5);
+            Assert.Equal(208 / lengthPixel, tb.CurrentPosition, 3);
+            float loopEnd = tb.LoopPosition * lengthPixel;
+            drag(loopEnd, 5, loopEnd + lengthPixel, 5);
+            Assert.Equal(21, tb.LoopPosition, 2);
+
+            Part p = createPart(1000);
+            ((HScrollBar)field(editor, "hScrollBar2")).Value = 10;
+            ((HScrollBar)field(editor, "hScrollBar1")).Value = 5000;
+            call("hScrollBar2_Scroll", null, null);
+            call("hScrollBar1_Scroll", null, null);
+            paint();
+            Assert.Equal(((PictureBox)field(editor, "pictureBox1")).Width / (float)Math.Pow(1.3, 10), lengthPixel, 2);
+            drag(100, 5, 100, 5);
+            Assert.Equal(100 / lengthPixel + 0.5f * (p.StartPos + p.Length), tb.CurrentPosition, 2);
+        }
+
+        [Fact]
+        public void PastedPartsFollowTheMouseDropWithoutOverlapAndCutRemovesThem()
+        {
+            Part a = createPart(416);
+            mouse("Move", 430, 25, MouseButtons.None);
+            menu("toolStripMenuItemCopy_Click");
+            menu("toolStripMenuItemPaste_Click");
+            Part pasted = parts[1];
+            // The paste follows the mouse without a button held; a click drops it.
+            mouse("Move", 450, 25, MouseButtons.None);
+            Assert.Equal(a.StartPos + 20 / lengthPixel, pasted.StartPos, 3);
+            mouse("Down", 450, 25);
+            mouse("Up", 450, 25);
+            Assert.Equal(a.StartPos + a.Length, pasted.StartPos, 3);
+            Assert.Equal(2, parts.Count);
+            menu("toolStripMenuItemCut_Click");
+            Assert.Equal(new List<Part> { a }, parts);
+        }
+
+        [Fact]
+        public void KeysFitThePartUnderTheMouseInItsGapAndDeleteTheSelection()
+        {
+            Part a = createPart(416);
+            Part b = createPart(832);
+            mouse("Move", 420, 25, MouseButtons.None);
+            call("Form1_KeyDown", null, new KeyEventArgs(Keys.F));
+            Assert.Equal(b.StartPos - a.StartPos, a.Length, 3);
+            call("Form1_KeyDown", null, new KeyEventArgs(Keys.Delete));
+            Assert.Equal(new List<Part> { a }, parts);
+        }
+
+        [Fact]
+        public void RightClickOpensTheMenuOfTheElementUnderTheMouseAndItsItemsActOnIt()
+        {
+            Part a = createPart(416);
+            Function f = new Function("SceneHelper", "clearBuffers");
+            f.addParameter(new Parameter("p", 1f));
+            f.Unfolded = true;
+            a.addFunction(f);
+            paint();
+            PictureBox box = (PictureBox)field(editor, "pictureBox1");
+            // Part bar 18..34, function header 34..48, then the parameter row.
+            mouse("Down", 420, 25, MouseButtons.Right);
+            Assert.Same(field(editor, "contextMenuStripPart"), box.ContextMenuStrip);
+            mouse("Down", 420, 52, MouseButtons.Right);
+            Assert.Same(field(editor, "contextMenuStripParameter"), box.ContextMenuStrip);
+            mouse("Down", 420, 40, MouseButtons.Right);
+            Assert.Same(field(editor, "contextMenuStripFunction"), box.ContextMenuStrip);
+            menu("fctFoldUnfoldToolStripMenuItem1_Click");
+            Assert.False(f.Unfolded);
+            menu("fctDeleteToolStripMenuItem_Click");
+            Assert.Empty(a.Functions);
+        }
+
+        /// <summary>
+        /// Saved through File > Save and read back by the project loader the player uses. The
+        /// name goes through FileSystem (program folder + "\" + name), so the file is written
+        /// under exactly that path.
+        /// </summary>
+        [Fact]
+        public void ProjectBuiltInTheEditorIsSavedAndReadBack()
+        {
+            Part a = createPart(416);
+            Part b = createPart(832);
+            // Edit > Toggle enabled acts on the selection, the part created last.
+            call("toolStripMenuItemEnabled_Click", field(editor, "toolStripMenuItemEnabled"), EventArgs.Empty);
+            drag(208, 5, 208, 5);
+            string name = "form1test_" + Guid.NewGuid().ToString("N") + ".sqp";
+            string path = Application.StartupPath + "\\" + name;
+            typeof(Form1).GetField("thisFilename", Any).SetValue(editor, path);
+            try
+            {
+                menu("toolStripMenuItemSave_Click");
+                float position = tb.CurrentPosition;
+                string music = "";
+                StartupDialog player = (StartupDialog)FormatterServices.GetUninitializedObject(typeof(StartupDialog));
+                Form1.openProject(name, tb, new List<Function>(), ref music, player);
+                Assert.Equal(2, parts.Count);
+                Assert.Equal(a.StartPos, parts[0].StartPos, 3);
+                Assert.True(parts[0].Enabled);
+                Assert.Equal(b.StartPos, parts[1].StartPos, 3);
+                Assert.False(parts[1].Enabled);
+                Assert.Equal(position, tb.CurrentPosition);
+                Assert.NotNull(player.MySound);
+            }
+            finally
+            {
+                File.Delete(path);
+                File.Delete(Path.Combine(Application.StartupPath, name));
+            }
+        }
+
+        [Fact]
+        public void TransportPlaysFasterAndSlowerAndGoesBackToTheStart()
+        {
+            Label speed = (Label)field(editor, "labelSpeed");
+            menu("buttonFaster_Click");
+            menu("buttonFaster_Click");
+            Assert.Equal("Speed: 4x", speed.Text);
+            menu("buttonPlay_Click");
+            Thread.Sleep(50);
+            menu("timerDemo_Tick");
+            menu("buttonPlay_Click");
+            Assert.InRange(tb.CurrentPosition, 0.19f, 1f);
+            menu("buttonSlower_Click");
+            menu("buttonSlower_Click");
+            menu("buttonSlower_Click");
+            Assert.Equal("Speed: 1/2", speed.Text);
+            call("buttonToStart_MouseDown", null, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0));
+            Assert.Equal(0, tb.CurrentPosition);
+        }
+
+        /// <summary>
+        /// New asks whether to save first; the test answers No from a timer that runs in the
+        /// message box's modal loop.
+        /// </summary>
+        [Fact]
+        public void NewAsksToSaveThenClearsTheProject()
+        {
+            createPart(416);
+            System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer();
+            answer.Interval = 100;
+            answer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    foreach (Control c in form.Controls)
+                    {
+                        if (c is Button && c.Text.Replace("&", "") == "No")
+                        {
+                            answer.Stop();
+                            ((Button)c).PerformClick();
+                            return;
+                        }
+                    }
+                }
+            };
+            answer.Start();
+            menu("toolStripMenuItemNew_Click");
+            answer.Dispose();
+            Assert.Empty(parts);
+            Assert.Equal("FentaLix DemoEditor " + Form1.SQP_FILE_VERSION, editor.Text);
+        }
+    }
+}
