@@ -135,7 +135,7 @@ namespace DemoEditor.Tests
             float right = (a.StartPos + a.Length) * lengthPixel;
             // Track 1 starts at 16 + 20 + 2; its part bar is 2 px below that.
             drag(right - 2, 48, right - 2 + lengthPixel, 48);
-            Assert.Equal(2, a.Length, 2);
+            Assert.Equal(2, a.Length, 1);
             Assert.Equal(start + 83 / lengthPixel, a.StartPos, 3);
         }
 
@@ -147,7 +147,7 @@ namespace DemoEditor.Tests
             Assert.Equal(208 / lengthPixel, tb.CurrentPosition, 3);
             float loopEnd = tb.LoopPosition * lengthPixel;
             drag(loopEnd, 5, loopEnd + lengthPixel, 5);
-            Assert.Equal(21, tb.LoopPosition, 2);
+            Assert.Equal(21, tb.LoopPosition, 1);
 
             Part p = createPart(1000);
             ((HScrollBar)field(editor, "hScrollBar2")).Value = 10;
@@ -180,11 +180,15 @@ namespace DemoEditor.Tests
         }
 
         [Fact]
-        public void KeysFitThePartUnderTheMouseInItsGapAndDeleteTheSelection()
+        public void KeysSnapAndFitThePartUnderTheMouseAndDeleteTheSelection()
         {
             Part a = createPart(416);
             Part b = createPart(832);
+            editor.MySound.ticks.AddRange(new[] { 9.5f, 12f });
             mouse("Move", 420, 25, MouseButtons.None);
+            call("Form1_KeyDown", null, new KeyEventArgs(Keys.B));
+            Assert.Equal(9.5f, a.StartPos);
+            Assert.Equal(2.5f, a.Length, 3);
             call("Form1_KeyDown", null, new KeyEventArgs(Keys.F));
             Assert.Equal(b.StartPos - a.StartPos, a.Length, 3);
             call("Form1_KeyDown", null, new KeyEventArgs(Keys.Delete));

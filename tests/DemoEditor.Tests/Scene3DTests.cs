@@ -38,19 +38,24 @@ namespace DemoEditor.Tests
         public void Dispose()
         {
             files.SetValue(null, null);
+            typeof(TrackBar).Assembly.GetType("DemoEditor.Helper").GetMethod("resetEffectCache").Invoke(null, null);
         }
 
         /// <summary>
         /// Serves the file as data\t.3ds the way a packed release serves its files.
         /// </summary>
-        static void bundle(byte[] data)
+        static void bundle(byte[] data, params object[] moreNameAndData)
         {
             Type entry = typeof(TrackBar).Assembly.GetType("DemoEditor.FileEntry");
             IList list = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(entry));
-            object e = Activator.CreateInstance(entry);
-            entry.GetField("filename").SetValue(e, "data\\" + file);
-            entry.GetField("data").SetValue(e, data);
-            list.Add(e);
+            object[] nameAndData = new object[] { "data\\" + file, data }.Concat(moreNameAndData).ToArray();
+            for (int i = 0; i < nameAndData.Length; i += 2)
+            {
+                object e = Activator.CreateInstance(entry);
+                entry.GetField("filename").SetValue(e, nameAndData[i]);
+                entry.GetField("data").SetValue(e, nameAndData[i + 1]);
+                list.Add(e);
+            }
             files.SetValue(null, list);
         }
 
@@ -153,8 +158,6 @@ namespace DemoEditor.Tests
             return tb.getSceneForFunction(file) as Scene3D;
         }
 
-        Device Device { get { return tb.DxEngine.Device; } }
-
         [Fact]
         public void InitPartLoadsFileIntoSceneNamedAfterItOnce()
         {
@@ -177,47 +180,49 @@ namespace DemoEditor.Tests
         public void DrawFxRendersMeshesThroughCameraAtPartTime()
         {
             Scene3D scene = LoadByInit();
+            Device device = scene.Device;
             AddPart("scene", 10, 10, Fx("draw3DS", file, "Camera01"));
 
             tb.render(15, 0);
 
             // part time 0.5: camera (3DS 0,-100,30) looks at the origin; box at x 5, scale 2
-            Assert.Equal(2, Device.LastPrimitiveCount);
-            Assert.Equal(4, Device.LastNumberOfVertices);
+            Assert.Equal(2, device.LastPrimitiveCount);
+            Assert.Equal(4, device.LastNumberOfVertices);
             Vector3 eye = new Vector3(0, 30, -100);
-            Assert.Equal(Matrix.LookAtLH(eye, Vector3.Zero, new Vector3(0, 1, 0)).ToString(), Device.GetTransform(TransformState.View).ToString());
+            Assert.Equal(Matrix.LookAtLH(eye, Vector3.Zero, new Vector3(0, 1, 0)).ToString(), device.GetTransform(TransformState.View).ToString());
             Assert.Equal(eye.ToString(), scene.CurrentViewPos.ToString());
-            Matrix world = Device.GetTransform(TransformState.World);
+            Matrix world = device.GetTransform(TransformState.World);
             Assert.Equal(2, world.M11, 4);
             Assert.Equal(5, world.M41, 4);
             // a 48 mm lens is a 50 degree horizontal field of view
             float aspect = (float)typeof(TrackBar).Assembly.GetType("DemoEditor.Helper").GetProperty("AspectRatio").GetValue(null);
             double fovY = 2 * Math.Atan(Math.Tan(50 * Math.PI / 360) / aspect);
-            Assert.Equal(1 / Math.Tan(fovY / 2), Device.GetTransform(TransformState.Projection).M22, 4);
-            Assert.True(Device.IsLightEnabled(0));
+            Assert.Equal(1 / Math.Tan(fovY / 2), device.GetTransform(TransformState.Projection).M22, 4);
+            Assert.True(device.IsLightEnabled(0));
         }
 
         [Fact]
         public void ChangeMeshPinsBoundPositionForOneFrame()
         {
-            LoadByInit();
+            Device device = LoadByInit().Device;
             Function change = Fx("changeMesh", file, "Box");
             Pars(change)[20].ValFloat = 50;
             Pars(change)[20].Unbound = false;
             AddPart("scene", 10, 10, change, Fx("draw3DS", file, "Camera01"));
 
             tb.render(15, 0);
-            Assert.Equal(50, Device.GetTransform(TransformState.World).M41);
+            Assert.Equal(50, device.GetTransform(TransformState.World).M41);
 
             Pars(change)[20].Unbound = true;
             tb.render(15, 0);
-            Assert.Equal(5, Device.GetTransform(TransformState.World).M41, 4);
+            Assert.Equal(5, device.GetTransform(TransformState.World).M41, 4);
         }
 
         [Fact]
         public void ChangeCameraAndLightWriteBoundSlots()
         {
             Scene3D scene = LoadByInit();
+            Device device = scene.Device;
             Function cam = Fx("changeCamera", file, "Camera01");
             Pars(cam)[8].ValFloat = 90;
             Pars(cam)[8].Unbound = false;
@@ -229,10 +234,30 @@ namespace DemoEditor.Tests
             tb.render(15, 0);
 
             Assert.Equal(90, scene.Cameras[0].FOV);
-            Assert.Equal(0.5f, Device.GetLight(0).Attenuation0);
+            Assert.Equal(0.5f, device.GetLight(0).Attenuation0);
             // unbound slots are filled from the objects for the editor
             tb.callInit();
             Assert.Equal(new[] { 0f, 30f, -100f }, Pars(cam).Skip(2).Take(3).Select(p => p.ValFloat));
+        }
+
+        [Fact]
+        public void ChangeMeshParamsFeedsBoundEffectValuesToTheMeshEffect()
+        {
+            bundle(Make3DS(10), "data\\m.fx", Encoding.ASCII.GetBytes("float amount : single = 0.1;\ntechnique tester { pass p0 { } }\n"));
+            LoadByInit();
+            Function values = Fx("changeMeshParams", file, "Box");
+            AddPart("scene", 10, 10, Fx("changeMesh", file, "Box", "data\\m.fx"), values, Fx("draw3DS", file, "Camera01"));
+            tb.render(15, 0);
+
+            // what a click on the function does once the mesh has its effect
+            typeof(Function).GetMethod("showDynamicParameters", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(values, null);
+            Parameter amount = Pars(values).Single(p => p.Name == "amount");
+            amount.ValFloat = 0.7f;
+            amount.Unbound = false;
+            tb.render(15, 0);
+
+            MethodInfo effectByName = typeof(TrackBar).Assembly.GetType("DemoEditor.Helper").GetMethod("getEffectByName");
+            Assert.Equal(0.7f, ((MyEffect)effectByName.Invoke(null, new object[] { "data\\m.fx" })).Effect.GetValue("amount"));
         }
 
         [Fact]
@@ -249,7 +274,7 @@ namespace DemoEditor.Tests
             tb.resetDevice();
             tb.render(15, 0);
             Assert.NotSame(before, scene.Meshes.Single());
-            Assert.Equal(2, Device.LastPrimitiveCount);
+            Assert.Equal(2, scene.Device.LastPrimitiveCount);
         }
 
         [Fact]
