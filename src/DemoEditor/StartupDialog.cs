@@ -305,7 +305,7 @@ namespace DemoEditor
 
 				// With music, playback ends once past the song length. Without it, playback ends
 				// at LoopPosition.
-				if (mySound != null)
+				if (song != "")
 				{
 					if (tb.CurrentPosition > mySound.getLength())
 						playing = false;
