@@ -165,6 +165,8 @@ namespace DemoEditor
 
             Helper.BlockClosingEvent = false;
             Helper.IsClosing = true;
+            // The MIDI finalizer still logs at exit, when the controls can no longer draw.
+            myLogWindow = null; myStatus = null;
 
             // The sound is released even when the close was cancelled above.
             mySound.release();

@@ -88,6 +88,8 @@ namespace DemoEditor.Dialogs
         /// Closing the render window ends the whole application, not just this form.
         /// </summary>
         private void DemoWindow_FormClosing(object sender, FormClosingEventArgs e) {
+            // Mono's Application.Exit raises FormClosing again on this form: run once.
+            FormClosing -= DemoWindow_FormClosing;
             Helper.Close();
             Application.Exit();
         }
