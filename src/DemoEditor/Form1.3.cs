@@ -312,14 +312,29 @@ namespace DemoEditor
             p.Length = newTickPos - p.StartPos;
         }
 
+        /// <summary>
+        /// The part that snap and fit act on: the part last clicked, else the first selected one.
+        /// False when there is none.
+        /// </summary>
+        private bool takeClickedPart()
+        {
+            if (clickedPart == null)
+                clickedPart = tb.getFirstSelectedPart();
+            return clickedPart != null;
+        }
+
         private void toolStripMenuItemSnapStart_Click(object sender, EventArgs e)
         {
+            if (!takeClickedPart())
+                return;
             snapPartStartToTick(clickedPart);
             updateGUI();
         }
 
         private void toolStripMenuItemSnapStartlength_Click(object sender, EventArgs e)
         {
+            if (!takeClickedPart())
+                return;
             // The start must be snapped first, because the end snap measures the length from the
             // current StartPos.
             snapPartStartToTick(clickedPart);
@@ -329,6 +344,8 @@ namespace DemoEditor
 
         private void toolStripMenuItemSnapLength_Click(object sender, EventArgs e)
         {
+            if (!takeClickedPart())
+                return;
             snapPartLengthToTick(clickedPart);
             updateGUI();
         }
@@ -340,6 +357,8 @@ namespace DemoEditor
         /// </summary>
         private void toolStripMenuItemFitInGap_Click(object sender, EventArgs e)
         {
+            if (!takeClickedPart())
+                return;
             float end = tb.getEndOfPreviousPart(clickedPart);
             float start = tb.getStartOfNextPart(clickedPart);
             if (start >= 0)

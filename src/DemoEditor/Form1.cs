@@ -587,8 +587,9 @@ namespace DemoEditor
 
 		/// <summary>
 		/// Repaints the timeline unless updates are blocked (while playing unsynced). A newly
-		/// selected parameter is first loaded into the tabs. takenParam is set before
-		/// takeParameter, because its updateGraphicsLinear calls back here.
+		/// selected parameter is first loaded into the tabs. Loading sets the controls, whose
+		/// change handlers then find no selected parameter to write into, and updates are blocked
+		/// meanwhile, since takeParameter's updateGraphicsLinear calls back here.
 		/// </summary>
 		private void updateGUI()
 		{
@@ -601,7 +602,11 @@ namespace DemoEditor
 				takenParam = selectedParam;
 				setSoundEnabled(selectedParam != null);
 				setSineEnabled(selectedParam != null);
-				takeParameter(selectedParam);
+				allowUpdateGUI = false;
+				selectedParam = null;
+				takeParameter(takenParam);
+				selectedParam = takenParam;
+				allowUpdateGUI = true;
 			}
 			pictureBox1.Invalidate();
 		}
@@ -767,14 +772,16 @@ namespace DemoEditor
 			allLastMouseY = e.Y;
 			currentMouseX = pictureBox1.PointToScreen(e.Location).X;
 			currentMouseY = pictureBox1.PointToScreen(e.Location).Y;
+			// The timeline takes the focus from the text boxes, so its keys reach Form1_KeyDown.
+			pictureBox1.Focus();
 			// Pasted parts are still following the mouse: MouseUp drops them.
 			if (mouseMode == MM_MOVE_PART && mouseDown)
 			{
 				return;
 			}
+			clickedPart = tb.inPart(e.X, e.Y);
 			if (e.Button == MouseButtons.Right)
 			{
-				clickedPart = tb.inPart(e.X, e.Y);
 				switch (tb.getTypeAtPoint(e.X, e.Y))
 				{
 					case "function":
@@ -956,14 +963,6 @@ namespace DemoEditor
 						return;
 					}
 					clickedPart = tb.inPart(allLastMouseX, allLastMouseY);
-					if (clickedPart == null)
-					{
-						clickedPart = tb.getFirstSelectedPart();
-					}
-					if (clickedPart == null)
-					{
-						break;
-					}
 					if (e.KeyCode == Keys.B)
 					{
 						toolStripMenuItemSnapStartlength_Click(sender, e);

@@ -557,8 +557,11 @@ namespace DemoEditor
             if (foundFunction != null) {
                 foundFunction.ShowHighlighted = false;
             }
-            // True if a reorder happened, so the caller can suppress the following click.
-            return blockClick;
+            // True if a reorder happened, so the caller can suppress the following click. Only
+            // that one click: the flag is cleared here.
+            bool block = blockClick;
+            blockClick = false;
+            return block;
         }
 
         public void showHint(float x, float y) {

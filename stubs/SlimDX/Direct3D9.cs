@@ -129,7 +129,6 @@ namespace SlimDX.Direct3D9
             Viewport vp = new Viewport(); vp.Width = w; vp.Height = h; vp.MaxZ = 1;
             Viewport = vp;
             RenderTarget = backBuffer;
-            ResetCount++;
         }
 
         public Direct3D Direct3D { get { return direct3D; } }
@@ -169,10 +168,6 @@ namespace SlimDX.Direct3D9
         public void SetSamplerState(int sampler, SamplerState state, TextureFilter value) { samplerStates[sampler * 1000L + (int)state] = (int)value; }
         public void SetSamplerState(int sampler, SamplerState state, TextureAddress value) { samplerStates[sampler * 1000L + (int)state] = (int)value; }
         public void SetSamplerState(int sampler, SamplerState state, int value) { samplerStates[sampler * 1000L + (int)state] = value; }
-        public int GetSamplerState(int sampler, SamplerState state)
-        {
-            int v; return samplerStates.TryGetValue(sampler * 1000L + (int)state, out v) ? v : 0;
-        }
 
         public void SetTextureStageState(int stage, TextureStage state, TextureOperation value) { stageStates[stage * 1000L + (int)state] = (int)value; }
         public void SetTextureStageState(int stage, TextureStage state, int value) { stageStates[stage * 1000L + (int)state] = value; }
@@ -198,13 +193,10 @@ namespace SlimDX.Direct3D9
         public void SetStreamSource(int stream, VertexBuffer buffer, int offsetBytes, int stride) { streams[stream] = buffer; }
         public VertexBuffer GetStreamSource(int stream) { VertexBuffer b; streams.TryGetValue(stream, out b); return b; }
         public void SetStreamSourceFrequency(int stream, int frequency, StreamSource source) { streamFrequencies[stream] = frequency | (int)source; }
-        public int GetStreamSourceFrequency(int stream) { int f; return streamFrequencies.TryGetValue(stream, out f) ? f : 1; }
 
         // ---- frames, clears and draws: counted, the latest kept ----
         /// <summary>The surface drawn into: the back buffer, or a RenderToSurface target between its BeginScene and EndScene.</summary>
         public Surface RenderTarget { get; internal set; }
-        public Surface GetRenderTarget(int index) { return RenderTarget; }
-        public int ResetCount { get; private set; }
         public int BeginSceneCount { get; private set; }
         public int EndSceneCount { get; private set; }
         public int PresentCount { get; private set; }
@@ -213,13 +205,11 @@ namespace SlimDX.Direct3D9
         public Color4 LastClearColor { get; private set; }
         public float LastClearZ { get; private set; }
         public int LastClearStencil { get; private set; }
-        public Surface LastClearTarget { get; private set; }
         public int DrawCount { get; private set; }
         public PrimitiveType LastPrimitiveType { get; private set; }
         public int LastPrimitiveCount { get; private set; }
-        /// <summary>A copy of the vertices of the latest DrawUserPrimitives; for indexed draws, null (see LastVertexBuffer).</summary>
+        /// <summary>A copy of the vertices of the latest DrawUserPrimitives; for indexed draws, null.</summary>
         public Array LastVertices { get; private set; }
-        public VertexBuffer LastVertexBuffer { get; private set; }
         /// <summary>The vertex count of the latest DrawIndexedPrimitives.</summary>
         public int LastNumberOfVertices { get; private set; }
         public Surface LastDrawTarget { get; private set; }
@@ -231,21 +221,19 @@ namespace SlimDX.Direct3D9
         public void Clear(ClearFlags flags, Color4 color, float z, int stencil)
         {
             ClearCount++;
-            LastClearFlags = flags; LastClearColor = color; LastClearZ = z; LastClearStencil = stencil; LastClearTarget = RenderTarget;
+            LastClearFlags = flags; LastClearColor = color; LastClearZ = z; LastClearStencil = stencil;
         }
 
         public void DrawUserPrimitives<T>(PrimitiveType type, int primitiveCount, T[] vertices) where T : struct
         {
             draw(type, primitiveCount);
             LastVertices = vertices == null ? null : (T[])vertices.Clone();
-            LastVertexBuffer = null;
         }
 
         public void DrawIndexedPrimitives(PrimitiveType type, int baseVertexIndex, int minimumVertexIndex, int numberOfVertices, int startIndex, int primitiveCount)
         {
             draw(type, primitiveCount);
             LastVertices = null;
-            LastVertexBuffer = GetStreamSource(0);
             LastNumberOfVertices = numberOfVertices;
         }
 
@@ -263,8 +251,7 @@ namespace SlimDX.Direct3D9
     public class Font : IDisposable
     {
         public Font(Device device, System.Drawing.Font font) { }
-        public string LastText { get; private set; }
-        public int DrawString(Sprite sprite, string text, int x, int y, Color4 color) { LastText = text; return 0; }
+        public int DrawString(Sprite sprite, string text, int x, int y, Color4 color) { return 0; }
         public void Dispose() { }
     }
 
@@ -355,8 +342,7 @@ namespace SlimDX.Direct3D9
     public class IndexBuffer : IDisposable
     {
         public byte[] Data { get; private set; }
-        public bool SixteenBit { get; private set; }
-        public IndexBuffer(Device device, int sizeInBytes, Usage usage, Pool pool, bool sixteenBit) { Data = new byte[Math.Max(0, sizeInBytes)]; SixteenBit = sixteenBit; }
+        public IndexBuffer(Device device, int sizeInBytes, Usage usage, Pool pool, bool sixteenBit) { Data = new byte[Math.Max(0, sizeInBytes)]; }
         public DataStream Lock(int offset, int size, LockFlags flags) { return new DataStream(Data, offset, size == 0 ? Data.Length - offset : size); }
         public void Unlock() { }
         public void Dispose() { }

@@ -207,7 +207,6 @@ namespace SlimDX
 
         static int toByte(float f) { return (int)(System.Math.Max(0f, System.Math.Min(1f, f)) * 255 + 0.5f); }
         public int ToArgb() { return (toByte(Alpha) << 24) | (toByte(Red) << 16) | (toByte(Green) << 8) | toByte(Blue); }
-        public System.Drawing.Color ToColor() { return System.Drawing.Color.FromArgb(ToArgb()); }
 
         public static implicit operator Color4(System.Drawing.Color c)
         {
@@ -222,12 +221,11 @@ namespace SlimDX
         readonly int code;
         public Result(int code) { this.code = code; }
         public int Code { get { return code; } }
-        public bool IsSuccess { get { return code >= 0; } }
         public bool IsFailure { get { return code < 0; } }
         public override string ToString() { return "0x" + code.ToString("X8"); }
     }
 
-    /// <summary>A byte buffer read and written with the marshalled layout of structs.</summary>
+    /// <summary>A byte buffer written with the marshalled layout of structs.</summary>
     public class DataStream
     {
         readonly byte[] data;
@@ -235,9 +233,6 @@ namespace SlimDX
         int position;
 
         public DataStream(byte[] data, int offset, int length) { this.data = data; start = offset; this.length = length; }
-
-        public long Position { get { return position; } set { position = (int)value; } }
-        public long Length { get { return length; } }
 
         public void Write<T>(T value) where T : struct
         {
@@ -248,25 +243,6 @@ namespace SlimDX
             try { Marshal.Copy(h.AddrOfPinnedObject(), data, start + position, size); }
             finally { h.Free(); }
             position += size;
-        }
-
-        public T Read<T>() where T : struct
-        {
-            int size = Marshal.SizeOf(typeof(T));
-            if (position + size > length) throw new System.IO.EndOfStreamException();
-            T[] one = new T[1];
-            GCHandle h = GCHandle.Alloc(one, GCHandleType.Pinned);
-            try { Marshal.Copy(data, start + position, h.AddrOfPinnedObject(), size); }
-            finally { h.Free(); }
-            position += size;
-            return one[0];
-        }
-
-        public T[] ReadRange<T>(int count) where T : struct
-        {
-            T[] r = new T[count];
-            for (int i = 0; i < count; i++) r[i] = Read<T>();
-            return r;
         }
     }
 }

@@ -65,8 +65,8 @@ namespace DemoEditor.Dialogs
 		private static void b_Click(object sender, EventArgs e)
 		{
 			butID = int.Parse(((Button)sender).Name);
-			// Disposing the dialog ends ShowDialog, so show then returns butID.
-			msgBox.Dispose();
+			// Closing the dialog ends ShowDialog and gives the owner back, so show then returns butID.
+			msgBox.Close();
 		}
 		
 		/// <summary>
