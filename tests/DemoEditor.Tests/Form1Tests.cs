@@ -219,6 +219,135 @@ namespace DemoEditor.Tests
         }
 
         /// <summary>
+        /// A function with the given parameters added to the part and laid out: in the first
+        /// track the first function's header is at y 34..48, unfolded its parameter rows follow
+        /// 13 px each from 48, folded the next function's header follows.
+        /// </summary>
+        Function addFunction(Part p, string name, bool unfolded, params Parameter[] pars)
+        {
+            Function f = new Function("SceneHelper", name);
+            foreach (Parameter par in pars)
+                f.addParameter(par);
+            f.Unfolded = unfolded;
+            f.Owner = tb;
+            p.addFunction(f);
+            paint();
+            return f;
+        }
+
+        void select(float x, float y)
+        {
+            mouse("Down", x, y, MouseButtons.Right);
+            menu("selectToolStripMenuItem_Click");
+        }
+
+        /// <summary>
+        /// The chooser behind the scene and object parameters, split and merge; the test clicks
+        /// its second button from a timer that runs in the box's modal loop.
+        /// </summary>
+        [Fact]
+        public void ChooserReturnsTheClickedButtonAndGivesTheEditorBack()
+        {
+            editor.Show();
+            System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer();
+            answer.Interval = 100;
+            answer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    if (form is DemoEditor.Dialogs.MyMessageBox)
+                    {
+                        answer.Stop();
+                        ((Button)form.Controls["1"]).PerformClick();
+                        return;
+                    }
+                }
+            };
+            answer.Start();
+            int chosen = DemoEditor.Dialogs.MyMessageBox.show(editor, "Scene", new List<string> { "none", "cube.3ds" });
+            answer.Dispose();
+            Assert.Equal(1, chosen);
+            Assert.True(editor.Enabled);
+        }
+
+        [Fact]
+        public void SelectingAParameterLoadsItsTabsWithoutWritingIntoIt()
+        {
+            Parameter stencil = new Parameter("Stencil", 1f);
+            stencil.ParType = 6;
+            Parameter flags = new Parameter("Flags", 1f);
+            flags.ParType = 12;
+            addFunction(createPart(416), "clearBuffers", true, stencil, flags);
+            select(420, 52);
+            ((CheckBox)field(editor, "cbInverse")).Checked = true;
+            Assert.True(stencil.ValSoundInverse);
+            // Flags shows tab 0 where Stencil showed tab 1; the box unticks for it.
+            select(420, 65);
+            select(420, 52);
+            select(420, 65);
+            Assert.True(stencil.ValSoundInverse);
+            Assert.False(flags.ValSoundInverse);
+            Assert.Equal(6, stencil.ParType);
+            Assert.Equal(12, flags.ParType);
+        }
+
+        [Fact]
+        public void SnapAndFitMenusActOnTheClickedPartElseTheFirstSelectedOne()
+        {
+            Part a = createPart(416);
+            Part b = createPart(832);
+            editor.MySound.ticks.AddRange(new[] { 9.5f, 12f });
+            mouse("Down", 420, 25);
+            mouse("Up", 420, 25);
+            menu("toolStripMenuItemSnapStart_Click");
+            Assert.Equal(9.5f, a.StartPos);
+            // A right click on empty timeline hits no part: the selected one is snapped.
+            mouse("Down", 600, 150, MouseButtons.Right);
+            menu("toolStripMenuItemSnapStartlength_Click");
+            Assert.Equal(2.5f, a.Length, 3);
+            menu("toolStripMenuItemSelectNone_Click");
+            mouse("Down", 600, 150, MouseButtons.Right);
+            menu("toolStripMenuItemFitInGap_Click");
+            menu("toolStripMenuItemSnapLength_Click");
+            Assert.Equal(2.5f, a.Length, 3);
+            Assert.Equal(1, b.Length);
+        }
+
+        [Fact]
+        public void AClickOnTheTimelineTakesTheFocusFromTheTextBoxes()
+        {
+            Part a = createPart(416);
+            Parameter sine = new Parameter("Sine", 1f);
+            sine.ParType = 8;
+            addFunction(a, "clearBuffers", true, sine);
+            select(420, 52);
+            editor.MySound.ticks.Add(9.5f);
+            editor.Show();
+            TextBox amplitude = (TextBox)field(editor, "tbAmplitude");
+            amplitude.Focus();
+            Assert.Same(amplitude, editor.ActiveControl);
+            mouse("Down", 420, 25);
+            mouse("Up", 420, 25);
+            Assert.NotSame(amplitude, editor.ActiveControl);
+            call("Form1_KeyDown", null, new KeyEventArgs(Keys.S));
+            Assert.Equal(9.5f, a.StartPos);
+        }
+
+        [Fact]
+        public void ReorderingFunctionsBlocksOnlyTheClickThatEndsIt()
+        {
+            Part a = createPart(416);
+            Function first = addFunction(a, "clearBuffers", false, new Parameter("p", 1f));
+            Function second = addFunction(a, "endScene", false, new Parameter("p", 1f));
+            Function other = addFunction(createPart(832), "beginScene", false, new Parameter("p", 1f));
+            drag(420, 55, 420, 40);
+            Assert.Equal(new List<Function> { second, first }, a.Functions);
+            Assert.False(second.Unfolded);
+            drag(836, 40, 836, 40);
+            Assert.True(other.Unfolded);
+        }
+
+        /// <summary>
         /// Saved through File > Save and read back by the project loader the player uses. The
         /// name goes through FileSystem (program folder + "\" + name), so the file is written
         /// under exactly that path.
