@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.Serialization;
 using System.Threading;
@@ -68,6 +69,31 @@ namespace DemoEditor.Tests
             {
                 call("pictureBox1_Paint", null, new PaintEventArgs(g, new Rectangle(0, 0, 10, 10)));
             }
+        }
+
+        /// <summary>
+        /// A running timer that clicks the button find gives on an open form, once; its ticks
+        /// run inside a modal dialog's loop.
+        /// </summary>
+        static System.Windows.Forms.Timer answerFromTimer(Func<Form, Button> find)
+        {
+            System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer();
+            answer.Interval = 100;
+            answer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms)
+                {
+                    Button b = find(form);
+                    if (b != null)
+                    {
+                        answer.Stop();
+                        b.PerformClick();
+                        return;
+                    }
+                }
+            };
+            answer.Start();
+            return answer;
         }
 
         List<Part> parts { get { return (List<Part>)field(tb, "parts"); } }
@@ -249,21 +275,7 @@ namespace DemoEditor.Tests
         public void ChooserReturnsTheClickedButtonAndGivesTheEditorBack()
         {
             editor.Show();
-            System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer();
-            answer.Interval = 100;
-            answer.Tick += (s, e) =>
-            {
-                foreach (Form form in Application.OpenForms)
-                {
-                    if (form is DemoEditor.Dialogs.MyMessageBox)
-                    {
-                        answer.Stop();
-                        ((Button)form.Controls["1"]).PerformClick();
-                        return;
-                    }
-                }
-            };
-            answer.Start();
+            System.Windows.Forms.Timer answer = answerFromTimer(form => form is DemoEditor.Dialogs.MyMessageBox ? (Button)form.Controls["1"] : null);
             int chosen = DemoEditor.Dialogs.MyMessageBox.show(editor, "Scene", new List<string> { "none", "cube.3ds" });
             answer.Dispose();
             Assert.Equal(1, chosen);
@@ -413,24 +425,7 @@ namespace DemoEditor.Tests
         public void NewAsksToSaveThenClearsTheProject()
         {
             createPart(416);
-            System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer();
-            answer.Interval = 100;
-            answer.Tick += (s, e) =>
-            {
-                foreach (Form form in Application.OpenForms)
-                {
-                    foreach (Control c in form.Controls)
-                    {
-                        if (c is Button && c.Text.Replace("&", "") == "No")
-                        {
-                            answer.Stop();
-                            ((Button)c).PerformClick();
-                            return;
-                        }
-                    }
-                }
-            };
-            answer.Start();
+            System.Windows.Forms.Timer answer = answerFromTimer(form => form.Controls.OfType<Button>().FirstOrDefault(c => c.Text.Replace("&", "") == "No"));
             menu("toolStripMenuItemNew_Click");
             answer.Dispose();
             Assert.Empty(parts);
