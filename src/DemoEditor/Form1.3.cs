@@ -20,6 +20,11 @@ namespace DemoEditor
         {
             Helper.verboseLine("Reading project " + filename);
             Stream iStream = FileSystem.getStreamForFilename(filename);
+            if (iStream == null)
+            {
+                MessageBox.Show("File " + filename + " not found");
+                return;
+            }
             BinaryReader br = new BinaryReader(iStream);
             string fctFilename;
             string tmp;
@@ -29,6 +34,7 @@ namespace DemoEditor
             if (br.ReadString() != SQP_FILE_VERSION)
             {
                 MessageBox.Show("Fileformat is not version " + SQP_FILE_VERSION, "Not loaded", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                br.Close();
                 return;
             }
 
@@ -84,8 +90,8 @@ namespace DemoEditor
             {
                 return;
             }
-            thisFilename = Helper.getProjectLocalPath(dlg.FileName);
-            Stream iStream = FileSystem.getStreamForFilename(thisFilename);
+            string filename = Helper.getProjectLocalPath(dlg.FileName);
+            Stream iStream = FileSystem.getStreamForFilename(filename);
             BinaryReader br = null;
             if (iStream != null)
             {
@@ -93,14 +99,18 @@ namespace DemoEditor
             }
             else
             {
-                MessageBox.Show("File " + thisFilename + " not found");
+                MessageBox.Show("File " + filename + " not found");
                 return;
             }
             if (br.ReadString() != SQP_FILE_VERSION)
             {
                 MessageBox.Show("Fileformat is not version " + SQP_FILE_VERSION, "Not loaded", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                br.Close();
                 return;
             }
+            // The name is taken only once the file is accepted, so Save never writes over a
+            // refused file.
+            thisFilename = filename;
             tb.clearAll();
             exeFilename = br.ReadString();
             fctFilename = br.ReadString();
@@ -392,6 +402,10 @@ namespace DemoEditor
                 return;
             }
             draggedIndex = listBoxFunctions.IndexFromPoint(e.X, e.Y);
+            if (draggedIndex == ListBox.NoMatches)
+            {
+                return;
+            }
             listBoxFunctions.DoDragDrop(listBoxFunctions, DragDropEffects.Copy);
             Cursor = Cursors.Default;
         }
@@ -859,7 +873,7 @@ namespace DemoEditor
             else
             {
                 buttonMute.BackgroundImage = global::DemoEditor.Properties.Resources.soundon;
-                buttonLevelAuto.Enabled = true;
+                buttonLevelAuto.Enabled = playing && isSoundDialogEnabled;
                 if (playing)
                 {
                     mySound.pause(false);

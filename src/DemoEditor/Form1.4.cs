@@ -646,9 +646,9 @@ namespace DemoEditor
         {
             if (selectedParam == null)
                 return;
-            // This toggles instead of reading Checked, so it relies on firing exactly once per
-            // real change of the box.
-            selectedParam.ValSoundInverse = !selectedParam.ValSoundInverse;
+            // The box's state is taken as it is, so setting the box to a parameter's own value
+            // changes nothing.
+            selectedParam.ValSoundInverse = cbInverse.Checked;
             updateGUI();
         }
 

@@ -157,10 +157,12 @@ namespace DemoEditor
         private void Form1_FormClosing(object sender, FormClosingEventArgs e)
         {
             // A blocked close is cancelled only once; the flag is reset right after, so the next
-            // close attempt goes through.
+            // close attempt goes through. A cancelled close keeps the log and the sound.
             if (Helper.BlockClosingEvent)
             {
                 e.Cancel = true;
+                Helper.BlockClosingEvent = false;
+                return;
             }
 
             Helper.BlockClosingEvent = false;
@@ -168,7 +170,6 @@ namespace DemoEditor
             // The MIDI finalizer still logs at exit, when the controls can no longer draw.
             myLogWindow = null; myStatus = null;
 
-            // The sound is released even when the close was cancelled above.
             mySound.release();
         }
 

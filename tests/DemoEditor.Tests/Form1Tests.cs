@@ -374,6 +374,7 @@ namespace DemoEditor.Tests
             drag(208, 5, 208, 5);
             string name = "form1test_" + Guid.NewGuid().ToString("N") + ".sqp";
             string path = Application.StartupPath + "\\" + name;
+            string refused = Path.Combine(Environment.CurrentDirectory, "refused_" + name);
             typeof(Form1).GetField("thisFilename", Any).SetValue(editor, path);
             try
             {
@@ -389,9 +390,26 @@ namespace DemoEditor.Tests
                 Assert.False(parts[1].Enabled);
                 Assert.Equal(position, tb.CurrentPosition);
                 Assert.NotNull(player.MySound);
+                // Open refuses a file of another version and keeps the project's own name, so
+                // Save does not write over the refused file.
+                File.WriteAllBytes(refused, new byte[] { 4, (byte)'2', (byte)'.', (byte)'0', (byte)'0' });
+                using (answerFromTimer(form => form.Controls.OfType<Button>().FirstOrDefault(c => c.Text.Replace("&", "") == "No")))
+                using (answerFromTimer(form =>
+                {
+                    Button open = form.Controls.OfType<Button>().FirstOrDefault(c => c.Text.Replace("&", "") == "Open");
+                    if (open != null)
+                        form.Controls.OfType<ComboBox>().First(c => c.Text == "").Text = refused;
+                    return open;
+                }))
+                using (answerFromTimer(form => form.Controls.OfType<Button>().FirstOrDefault(c => c.Text == "OK")))
+                {
+                    menu("toolStripMenuItemOpen_Click");
+                }
+                Assert.Equal(path, field(editor, "thisFilename"));
             }
             finally
             {
+                File.Delete(refused);
                 File.Delete(path);
                 File.Delete(Path.Combine(Application.StartupPath, name));
             }
