@@ -105,8 +105,10 @@ namespace DemoEditor.Tests
         /// One square mesh "Box" (4 vertices, 2 faces, material "Mat") half as wide as size, one
         /// point light, one camera "Camera01" with a 48 mm lens. Frames 0..100: the box moves from
         /// x 0 to 10 and has a fixed scale 2; the camera rises from z 20 to 40 looking at the origin.
+        /// Without keyframes the file ends after the objects; settings chunks come first in the
+        /// editor section.
         /// </summary>
-        static byte[] Make3DS(float size)
+        static byte[] Make3DS(float size, bool keyframes = true, params byte[][] settings)
         {
             byte[] material = Chunk(0xAFFF, Chunk(0xA000, Str("Mat")),
                 Chunk(0xA020, Chunk(0x0011, new byte[] { 200, 100, 50 })),
@@ -121,7 +123,8 @@ namespace DemoEditor.Tests
                 Node(0xB002, "Box", Track(0xB020, new float[] { 0, 0, 0, 0 }, new float[] { 100, 10, 0, 0 }), Track(0xB022, new float[] { 0, 2, 2, 2 })),
                 Node(0xB003, "Camera01", Track(0xB020, new float[] { 0, 0, -100, 20 }, new float[] { 100, 0, -100, 40 })),
                 Node(0xB004, "Camera01", Track(0xB020, new float[] { 0, 0, 0, 0 })));
-            return Chunk(0x4D4D, Chunk(0x0002, Bytes(w => w.Write(3u))), Chunk(0x3D3D, material, mesh, light, camera), keyframer);
+            return Chunk(0x4D4D, Chunk(0x0002, Bytes(w => w.Write(3u))), Chunk(0x3D3D, settings.Concat(new[] { material, mesh, light, camera }).ToArray()),
+                keyframes ? keyframer : new byte[0]);
         }
         #endregion
 
@@ -174,6 +177,22 @@ namespace DemoEditor.Tests
             tb.callInit();
             Assert.Equal(count, tb.getSceneEnum().Count);
             Assert.Same(scene, tb.getSceneForFunction(file));
+
+            // vertex normals are summed afresh on each commit: the box lies flat, so they point up
+            MyMesh box = scene.Meshes[0];
+            box.setVertNormal(0, new Vector3(1, 0, 0));
+            box.commitToDX();
+            Assert.Equal(new Vector3(0, 1, 0).ToString(), box.Verts[0].normal.ToString());
+
+            // a file as modellers write it: bitmap background and shadow map size set, no keyframes
+            bundle(Make3DS(10), "data\\plain.3ds", Make3DS(10, false, Chunk(0x1100, Str("sky.jpg")), Chunk(0x1420, Bytes(w => w.Write((short)512)))));
+            AddPart("init", 0, 1, Fx("load3DS", "Scene3D", "plain.3ds"));
+            tb.EngineNeedsInit = true;
+            tb.callInit();
+            Scene3D plain = tb.getSceneForFunction("plain.3ds") as Scene3D;
+            Assert.Equal(new[] { 4, 2 }, new[] { plain.Meshes.Single().getVertCount(), plain.Meshes[0].getFaceCount() });
+            Assert.Equal("Mat", plain.Meshes[0].Material.Name);
+            Assert.Equal(new[] { "Light01", "Camera01" }, new[] { plain.Lights.Single().Name, plain.Cameras.Single().Name });
         }
 
         [Fact]
@@ -244,7 +263,7 @@ namespace DemoEditor.Tests
         public void ChangeMeshParamsFeedsBoundEffectValuesToTheMeshEffect()
         {
             bundle(Make3DS(10), "data\\m.fx", Encoding.ASCII.GetBytes("float amount : single = 0.1;\ntechnique tester { pass p0 { } }\n"));
-            LoadByInit();
+            Scene3D scene = LoadByInit();
             Function values = Fx("changeMeshParams", file, "Box");
             AddPart("scene", 10, 10, Fx("changeMesh", file, "Box", "data\\m.fx"), values, Fx("draw3DS", file, "Camera01"));
             tb.render(15, 0);
@@ -257,7 +276,14 @@ namespace DemoEditor.Tests
             tb.render(15, 0);
 
             MethodInfo effectByName = typeof(TrackBar).Assembly.GetType("DemoEditor.Helper").GetMethod("getEffectByName");
-            Assert.Equal(0.7f, ((MyEffect)effectByName.Invoke(null, new object[] { "data\\m.fx" })).Effect.GetValue("amount"));
+            MyEffect fx = (MyEffect)effectByName.Invoke(null, new object[] { "data\\m.fx" });
+            Assert.Equal(0.7f, fx.Effect.GetValue("amount"));
+
+            // an effect handed to the mesh is drawn with, though the mesh names none
+            MyMesh box = scene.Meshes[0];
+            box.EffectName = "";
+            box.render(0.25f, "", false, true, fx, 1);
+            Assert.Equal(0.25f, fx.Effect.GetValue("time"));
         }
 
         [Fact]

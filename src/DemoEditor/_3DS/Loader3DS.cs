@@ -69,7 +69,9 @@ namespace DemoEditor._3DS
                 { parseChunk(r); }
             }
             catch (EndOfStreamException)
-            { r.Close(); loadedFileName = fileName; }
+            { addWaitingNodes(); loadedFileName = fileName; }
+            finally
+            { r.Close(); }
         }
 
         /// <summary>
@@ -298,7 +300,8 @@ namespace DemoEditor._3DS
                     return;
                     #region Background handling, not implemented
                 case ChunkID.BitmapBackground:
-                    break;
+                    readString(r);
+                    return;
                 case ChunkID.UseBitmapBackground:
                     break;
                 case ChunkID.SolidBackgroundColor:
@@ -309,7 +312,8 @@ namespace DemoEditor._3DS
                 case ChunkID.AmbientLight:
                     break;
                 case ChunkID.ShadowMapSize:
-                    break;
+                    readShort(r);
+                    return;
                 #endregion
                 #region Object handling
 

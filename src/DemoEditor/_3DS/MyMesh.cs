@@ -97,9 +97,9 @@ namespace DemoEditor._3DS
         {
             // reset the normals
             for (int i = 0; i < faces.Count; i++)
-                Vector3.Multiply(faces[i].normal, 0.0f);
+                faces[i].normal = Vector3.Zero;
             for (int i = 0; i < verts.Count; i++)
-                Vector3.Multiply(verts[i].normal, 0.0f);
+                verts[i].normal = Vector3.Zero;
 
             // cumulate facenormals to calculate vertex normals
             for (int i = 0; i < faces.Count; i++)
@@ -215,7 +215,7 @@ namespace DemoEditor._3DS
             device.SetStreamSource(0, VertexBuffer, 0, PositionNormalTexturedVertex.SizeBytes);
             device.Indices = IndexBuffer;
 
-            Effect effect = null;
+            Effect effect = (myEffect != null) ? myEffect.Effect : null;
             if (loadMaterial)
             {
                 if (material != null)
@@ -228,8 +228,9 @@ namespace DemoEditor._3DS
                     Helper.verboseLine("mesh.render: Mesh " + name + " has no material set");
             }
 
-            // effectOverwrite takes precedence over effectName, and an empty string means none. If
-            // the name finds no effect, the mesh is drawn without an effect.
+            // A passed effect is used as it is. Otherwise effectOverwrite takes precedence over
+            // effectName, and an empty string means none. If the name finds no effect, the mesh is
+            // drawn without an effect.
             if (effect == null)
             {
                 if (effectOverwrite != "")
