@@ -40,7 +40,10 @@ namespace DemoEditor._3DS
 
             try
             {
+                Effect previous = effect;
                 effect = Effect.FromStream(device, stream, ShaderFlags.NoPreshader | ShaderFlags.OptimizationLevel3);
+                if (previous != null)
+                    previous.Dispose();
             }
             catch (Exception e)
             {
@@ -51,6 +54,8 @@ namespace DemoEditor._3DS
                     Helper.verboseLine("Most probably the FX file doesn't exist");
                 success = false;
             }
+            if (stream != null)
+                stream.Close();
 
             if ((errors != null) && (errors != ""))
             {
