@@ -66,9 +66,14 @@ namespace DemoEditor
         {
             // The flags arrive as a float and are cast to the ClearFlags bit set.
             int clearFlags = (int)parameters[1].ValFloat;
-            // Turning on the stencil state doubles as a test for stencil support. If it fails, the
-            // stencil bit is removed so that Clear is not asked for a buffer that does not exist.
-            if (device.SetRenderState(RenderState.StencilEnable, true).IsFailure)
+            // Setting the stencil state succeeds even where the depth buffer has no stencil part,
+            // as the editor's D16, so its format decides: D24S8, D24SingleS8 and D15S1 carry one.
+            // Without it, or if setting the state fails, the stencil test stays off and the stencil
+            // bit is removed so that Clear is not asked for a buffer that does not exist.
+            Format depthFormat;
+            using (Surface depthStencil = device.DepthStencilSurface) depthFormat = depthStencil.Description.Format;
+            bool stencil = depthFormat == Format.D24S8 || depthFormat == Format.D24SingleS8 || depthFormat == Format.D15S1;
+            if (device.SetRenderState(RenderState.StencilEnable, stencil).IsFailure || !stencil)
             {
                 if ((clearFlags & (int)ClearFlags.Stencil) == (int)ClearFlags.Stencil)
                 {

@@ -128,12 +128,22 @@ namespace DemoEditor.Tests
 
             Device d = frame(tb, 5);
 
+            // the editor's D16 depth buffer has no stencil part: the stencil bit is dropped, the test stays off
             Assert.Equal(1, d.ClearCount);
-            Assert.Equal(ClearFlags.Target | ClearFlags.ZBuffer | ClearFlags.Stencil, d.LastClearFlags);
+            Assert.Equal(ClearFlags.Target | ClearFlags.ZBuffer, d.LastClearFlags);
+            Assert.Equal(0, d.GetRenderState(RenderState.StencilEnable));
             Assert.Equal(Color.FromArgb(255, 10, 20, 30).ToArgb(), d.LastClearColor.ToArgb());
             Assert.Equal(1f, d.LastClearZ);
             Assert.Equal(5, d.LastClearStencil);
             Assert.Equal(new[] { 1, 1, 1 }, new[] { d.BeginSceneCount, d.EndSceneCount, d.PresentCount });
+
+            // the player's D24S8 has one
+            PresentParameters p = d.GetSwapChain(0).PresentParameters;
+            p.AutoDepthStencilFormat = Format.D24S8;
+            d.Reset(p);
+            frame(tb, 5);
+            Assert.Equal(ClearFlags.Target | ClearFlags.ZBuffer | ClearFlags.Stencil, d.LastClearFlags);
+            Assert.Equal(1, d.GetRenderState(RenderState.StencilEnable));
         }
 
         [Fact]
