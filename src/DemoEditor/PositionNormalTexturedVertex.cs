@@ -40,7 +40,7 @@ namespace DemoEditor
 
 		/// <summary>
 		/// Null until a constructor taking a Device runs. Being static, they are shared by all
-		/// vertices, and each such constructor replaces them.
+		/// vertices, and each such constructor disposes and replaces them.
 		/// </summary>
 		private static VertexDeclaration vertexDeclaration = null;
 		private static VertexDeclaration vertexDeclarationInstanced = null;
@@ -53,6 +53,8 @@ namespace DemoEditor
 
 		public PositionNormalTexturedVertex(Device device) : this()
 		{
+			if (vertexDeclaration != null) vertexDeclaration.Dispose();
+			if (vertexDeclarationInstanced != null) vertexDeclarationInstanced.Dispose();
 			vertexDeclaration = new VertexDeclaration(device, vertexElements);
 			vertexDeclarationInstanced = new VertexDeclaration(device, vertexElementsInstanced);
 		}

@@ -13,7 +13,7 @@ namespace DemoEditor
         public int Color { get; set; }
         public Vector2 TextureUV { get; set; }
 
-        public static SlimDX.Direct3D9.VertexFormat Format = VertexFormat.Position | VertexFormat.Diffuse | VertexFormat.Texture1;
+        public static SlimDX.Direct3D9.VertexFormat Format = VertexFormat.PositionRhw | VertexFormat.Diffuse | VertexFormat.Texture1;
 
         /// <summary>
         /// Offsets follow field sizes: Float4 takes bytes 0 to 15, the packed colour 16 to 19, and
@@ -28,8 +28,8 @@ namespace DemoEditor
         };
 
         /// <summary>
-        /// Stays null until a constructor taking a device runs. Each such constructor replaces it
-        /// with a new declaration.
+        /// Stays null until a constructor taking a device runs. Each such constructor disposes it
+        /// and replaces it with a new declaration.
         /// </summary>
         private static VertexDeclaration vertexDeclaration = null;
         public static VertexDeclaration VertexDeclaration
@@ -56,6 +56,7 @@ namespace DemoEditor
         public TransformedColoredTexturedVertex(Device device)
         {
             this = new TransformedColoredTexturedVertex();
+            if (vertexDeclaration != null) vertexDeclaration.Dispose();
             vertexDeclaration = new VertexDeclaration(device, vertexElements);
         }
 

@@ -366,7 +366,8 @@ namespace SlimDX.Direct3D9
     {
         public VertexDeclaration(Device device, VertexElement[] elements) { Elements = elements; }
         public VertexElement[] Elements { get; private set; }
-        public void Dispose() { }
+        public bool Disposed { get; private set; }
+        public void Dispose() { Disposed = true; }
     }
 
     /// <summary>Names an effect parameter or technique.</summary>

@@ -266,9 +266,12 @@ namespace DemoEditor.Tests
             Scene3D scene = LoadByInit();
             AddPart("scene", 10, 10, Fx("draw3DS", file, "Camera01"));
             bundle(Make3DS(20));
+            VertexDeclaration[] loaded = { PositionNormalTexturedVertex.VertexDeclaration, PositionNormalTexturedVertex.VertexDeclarationInstanced };
 
             tb.reloadScenes();
             Assert.Equal(20, scene.Meshes.Single().Verts[1].pos.X);
+            // the mesh's vertices are built anew; the declarations they replace are released
+            Assert.All(loaded, l => Assert.True(l.Disposed));
 
             MyMesh before = scene.Meshes[0];
             tb.resetDevice();
