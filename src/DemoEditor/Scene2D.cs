@@ -638,8 +638,8 @@ namespace DemoEditor
             if (!parameters[12].Unbound) op=(int)parameters[12].getFloatValue((float)time, deltaTime);
             if (!parameters[13].Unbound) number = (int)parameters[13].getFloatValue((float)time, deltaTime);
 
-            // This effect never checks whether its textures resolve before the loop below reads
-            // them.
+            // This effect does not check whether its textures resolve before the loop below; the
+            // loop skips each sprite whose texture does not.
             device.SetRenderState(RenderState.SourceBlend, Blend.SourceAlpha);
             device.SetRenderState(RenderState.DestinationBlend, Blend.InverseSourceAlpha);
 
@@ -684,12 +684,17 @@ namespace DemoEditor
 
             device.VertexDeclaration = TransformedColoredTexturedVertex.VertexDeclaration;
 
+            // The effect is configured once outside the loop, but Begin and End wrap every sprite.
+            Effect effect = null;
             if (shader != "")
             {
                 MyEffect myEffect = Helper.getEffectByName(shader);
                 if (myEffect != null)
                 {
-                    Effect effect = myEffect.Effect;
+                    effect = myEffect.Effect;
+                    effect.SetValue("time", (float)time);
+                    effect.SetValue("deltaTime", deltaTime);
+                    effect.Technique = "tester";
                 }
             }
 
@@ -701,22 +706,27 @@ namespace DemoEditor
             MyTexture myTexture1 = Helper.textureManager.getTextureByName(texture1);
             MyTexture myTexture2 = Helper.textureManager.getTextureByName(texture2);
             MyTexture myTexture3 = Helper.textureManager.getTextureByName(texture3);
+            rotation = (rotation - 45) / 180 * (float)Math.PI;
             for (int i = 0; i < number; i++)
             {
-                // Textures rotate by sprite index: 0, 1, 2, 3, then 0 again. All four names must
-                // resolve, because their Texture is read without a null check.
+                // Textures rotate by sprite index: 0, 1, 2, 3, then 0 again. A sprite whose name
+                // does not resolve is skipped, as the other effects skip their draw.
                 switch (i % 4)
                 {
                     case 0:
+                        if (myTexture0 == null) continue;
                         device.SetTexture(0, myTexture0.Texture);
                         break;
                     case 1:
+                        if (myTexture1 == null) continue;
                         device.SetTexture(0, myTexture1.Texture);
                         break;
                     case 2:
+                        if (myTexture2 == null) continue;
                         device.SetTexture(0, myTexture2.Texture);
                         break;
                     case 3:
+                        if (myTexture3 == null) continue;
                         device.SetTexture(0, myTexture3.Texture);
                         break;
                 }
@@ -733,7 +743,6 @@ namespace DemoEditor
                 // random direction.
                 float localPositionX = (positionX+(float)Math.Sin(randomAngle)*localTime*1.5f);
                 float localPositionY = (positionY+(float)Math.Cos(randomAngle)*localTime*1.5f);
-                rotation = (rotation - 45) / 180 * (float)Math.PI;
 
                 // Here the Y extent is divided by scale, not by an aspect ratio, so the scale
                 // parameter squashes or stretches sprites vertically.
@@ -742,7 +751,21 @@ namespace DemoEditor
                 vertices[2] = new TransformedColoredTexturedVertex(device, Helper.getScreenXFromUni(localPositionX + (float)Math.Cos(rotation) * localScale / Helper.AspectRatio), Helper.getScreenYFromUni(localPositionY - (float)Math.Sin(rotation) * localScale / scale), 0.0f, 1, Color.FromArgb((int)(alpha * 255), 255, 255, 255).ToArgb(), 1, 1);
                 vertices[3] = new TransformedColoredTexturedVertex(device, Helper.getScreenXFromUni(localPositionX + (float)Math.Sin(rotation) * localScale / Helper.AspectRatio), Helper.getScreenYFromUni(localPositionY + (float)Math.Cos(rotation) * localScale / scale), 0.0f, 1, Color.FromArgb((int)(alpha * 255), 255, 255, 255).ToArgb(), 0, 1);
 
-                device.DrawUserPrimitives(PrimitiveType.TriangleFan, 2, vertices);
+                // With a shader, the sprite is drawn once per pass and its own texture, the one set
+                // on stage 0 above, is the shader's texture0.
+                int passes = 1;
+                if (effect != null)
+                {
+                    effect.SetTexture("texture0", device.GetTexture(0));
+                    passes = effect.Begin(0);
+                }
+                for (int pass = 0; pass < passes; pass++)
+                {
+                    if (effect != null) effect.BeginPass(pass);
+                    device.DrawUserPrimitives(PrimitiveType.TriangleFan, 2, vertices);
+                    if (effect != null) effect.EndPass();
+                }
+                if (effect != null) effect.End();
             }
             device.SetRenderState(RenderState.DestinationBlend, Blend.InverseSourceAlpha);
             device.SetRenderState(RenderState.SourceBlend, Blend.SourceAlpha);

@@ -166,8 +166,9 @@ namespace DemoEditor
                 stream = FileSystem.getStreamForFilename("data\\" + name);
                 FileSystem.getOffsetForFilename("data\\" + name);
                 // Rewinds before decoding because the stream may already have been read or
-                // positioned.
-                stream.Seek(0, System.IO.SeekOrigin.Begin);
+                // positioned. A missing file gives no stream, and the load below then fails like
+                // any other file that cannot be read.
+                if (stream != null) stream.Seek(0, System.IO.SeekOrigin.Begin);
                 try
                 {
                     retTexture.Texture = null;

@@ -294,13 +294,44 @@ namespace DemoEditor.Tests
         public void DrawBitmapSpammer_DrawsNumberSprites_CyclingTheFourTextures()
         {
             TrackBar tb = timeline();
-            bundle("data\\a.png", png(8, 8), "data\\b.png", png(8, 8), "data\\c.png", png(8, 8), "data\\d.png", png(8, 8));
-            part(tb, 0, fx("Scene2D.drawBitmapSpammer", 1, "a.png", 2, "b.png", 3, "c.png", 4, "d.png", 13, 6));
+            bundle("data\\a.png", png(8, 8), "data\\b.png", png(8, 8), "data\\c.png", png(8, 8), "data\\d.png", png(8, 8),
+                "data\\fade.fx", Encoding.ASCII.GetBytes("float time;\nfloat deltaTime;\ntexture texture0;\ntechnique tester { pass p0 { } }\n"));
+            Function spammer = fx("Scene2D.drawBitmapSpammer", 1, "a.png", 2, "b.png", 3, "c.png", 4, "d.png", 13, 6);
+            part(tb, 0, spammer);
 
             Device d = frame(tb, 5);
 
             Assert.Equal(6, d.DrawCount);
             Assert.Same(texture("b.png").Texture, d.GetTexture(0));
+            // rotation 0 leaves every sprite an axis-aligned square, the last one too
+            TransformedColoredTexturedVertex[] v = quad(d);
+            Assert.Equal(v[0].Position.Y, v[1].Position.Y, 3);
+            Assert.Equal(v[0].Position.X, v[3].Position.X, 3);
+
+            // the declarations of the vertices built anew for each sprite are released
+            VertexDeclaration last = TransformedColoredTexturedVertex.VertexDeclaration;
+            frame(tb, 5);
+            Assert.True(last.Disposed);
+            Assert.False(TransformedColoredTexturedVertex.VertexDeclaration.Disposed);
+
+            // a texture that names no file, or none at all, leaves its sprites out: 2 and 3 of 6
+            pars(spammer)[3].ValString = "missing.png";
+            pars(spammer)[4].ValString = "";
+            int drawn = d.DrawCount;
+            frame(tb, 5);
+            Assert.Equal(4, d.DrawCount - drawn);
+            Assert.Same(texture("b.png").Texture, d.GetTexture(0));
+
+            // a shader draws each sprite once per pass, with the sprite's texture
+            pars(spammer)[5].ValString = "data\\fade.fx";
+            pars(spammer)[5].Unbound = false;
+            drawn = d.DrawCount;
+            frame(tb, 5);
+            Effect e = ((MyEffect)helper.GetMethod("getEffectByName").Invoke(null, new object[] { "data\\fade.fx" })).Effect;
+            Assert.Equal(new[] { 4, 4, 4 }, new[] { e.BeginCount, e.PassCount, d.DrawCount - drawn });
+            Assert.Same(texture("b.png").Texture, e.GetValue("texture0"));
+            Assert.Equal(0.5f, e.GetValue("time"));
+            Assert.Equal("tester", e.Technique.Name);
         }
     }
 }
