@@ -223,11 +223,14 @@ namespace DemoEditor {
 			}
 
 			// Reading the back buffer here needs a device; if creation failed, errorExit above is
-			// expected to have ended the run already.
+			// expected to have ended the run already. Both surfaces are released at once, since a
+			// reference still held makes a later Reset fail.
 			Helper.verbose("Backbuffer format:");
-			Helper.verboseLine(device.GetBackBuffer(0,0).Description.Format.ToString());
+			using (Surface backBuffer = device.GetBackBuffer(0,0))
+				Helper.verboseLine(backBuffer.Description.Format.ToString());
 			Helper.verbose("Depth/stencil buffer format:");
-			Helper.verboseLine(device.DepthStencilSurface.Description.Format.ToString());
+			using (Surface depthStencil = device.DepthStencilSurface)
+				Helper.verboseLine(depthStencil.Description.Format.ToString());
 		}
 
 		/// <summary>
@@ -384,6 +387,7 @@ namespace DemoEditor {
 		/// again.
 		/// </summary>
 		public void dispose() {
+			font.Dispose();
 			device.Dispose();
 			device = null;
 		}
@@ -399,9 +403,10 @@ namespace DemoEditor {
 			Helper.verboseLine("Behaviour flags: " + device.CreationParameters.BehaviorFlags);
 			Helper.verboseLine("Device type: " + device.CreationParameters.DeviceType);
 			Helper.verboseLine("Current texture palette: " + device.CurrentTexturePalette);
-			Helper.verboseLine("Surface description: " + device.DepthStencilSurface.Description.Width + "x" + device.DepthStencilSurface.Description.Height + "x" + device.DepthStencilSurface.Description.Format + " " + device.DepthStencilSurface.Description.MultisampleType + " (qual "
-				+ device.DepthStencilSurface.Description.MultisampleQuality + ") AA usage=" + device.DepthStencilSurface.Description.Usage + " pool="
-				+ device.DepthStencilSurface.Description.Pool);
+			using (Surface depthStencil = device.DepthStencilSurface)
+				Helper.verboseLine("Surface description: " + depthStencil.Description.Width + "x" + depthStencil.Description.Height + "x" + depthStencil.Description.Format + " " + depthStencil.Description.MultisampleType + " (qual "
+					+ depthStencil.Description.MultisampleQuality + ") AA usage=" + depthStencil.Description.Usage + " pool="
+					+ depthStencil.Description.Pool);
 			Helper.verboseLine("Adapter mode: " + device.Direct3D.GetAdapterDisplayMode(0).Width + "x" + device.Direct3D.GetAdapterDisplayMode(0).Height + "x" + device.Direct3D.GetAdapterDisplayMode(0).Format + "@" + device.Direct3D.GetAdapterDisplayMode(0).RefreshRate);
 			Helper.verboseLine("Driver level: " + device.DriverLevel);
 			Helper.verboseLine("Raster: " + device.GetRasterStatus(0).Scanline + " vsync=" + device.GetRasterStatus(0).InVBlank);

@@ -186,8 +186,11 @@ namespace DemoEditor
                 retTexture.IsRTS = false;
                 // Width and height come from the top mip level of the loaded texture, not from the
                 // arguments.
-                retTexture.Width = retTexture.Texture.GetSurfaceLevel(0).Description.Width;
-                retTexture.Height = retTexture.Texture.GetSurfaceLevel(0).Description.Height;
+                using (Surface level0 = retTexture.Texture.GetSurfaceLevel(0))
+                {
+                    retTexture.Width = level0.Description.Width;
+                    retTexture.Height = level0.Description.Height;
+                }
             }
             else
             {
@@ -264,9 +267,10 @@ namespace DemoEditor
             if (t == null)
             {
                 t = new _3DS.MyTexture();
-                // One mip level, A8R8G8B8 in the default pool; the floating point flag does not
-                // change this format.
-                t.Texture = new SlimDX.Direct3D9.Texture(device, width, height, 1, SlimDX.Direct3D9.Usage.RenderTarget, SlimDX.Direct3D9.Format.A8R8G8B8, SlimDX.Direct3D9.Pool.Default);
+                // One mip level in the default pool, G32R32F for the floating point flag and
+                // A8R8G8B8 otherwise, as MyTexture.init chooses.
+                t.Texture = new SlimDX.Direct3D9.Texture(device, width, height, 1, SlimDX.Direct3D9.Usage.RenderTarget, floatingPointFormat ? SlimDX.Direct3D9.Format.G32R32F : SlimDX.Direct3D9.Format.A8R8G8B8, SlimDX.Direct3D9.Pool.Default);
+                t.IsFloatingPoint = floatingPointFormat;
                 if (t.Texture == null)
                     Helper.errorExit("Couldn't allocate render target");
 
