@@ -10,10 +10,10 @@ namespace DemoEditor
     public class MIDI
     {
         /// <summary>
-        /// The 14-bit pitch-wheel value is divided by this, so values above 1023 map above 1.0. For
-        /// example, 8192 gives about 8.0.
+        /// The 14-bit pitch-wheel value is divided by this, so it maps to 0..1. For example, the
+        /// centre 8192 gives about 0.5.
         /// </summary>
-        const float maxValueProvided = 1023.0f;
+        const float maxValueProvided = 16383.0f;
         // create callback link
         public delegate void MidiInProc(IntPtr lphMidiIn, uint wMsg, IntPtr dwInstance, IntPtr dwParam1, IntPtr dwParam2);
         /// <summary>
@@ -39,16 +39,16 @@ namespace DemoEditor
          );
 
         [DllImport("winmm.dll")]
-        private static extern uint midiInStart(uint hMidiIn);
+        private static extern uint midiInStart(IntPtr hMidiIn);
 
         [DllImport("winmm.dll")]
-        private static extern uint midiInReset(uint hMidiIn);
+        private static extern uint midiInReset(IntPtr hMidiIn);
 
         [DllImport("winmm.dll")]
-        private static extern uint midiInStop(uint hMidiIn);
+        private static extern uint midiInStop(IntPtr hMidiIn);
 
         [DllImport("winmm.dll")]
-        private static extern uint midiInClose(uint hMidiIn);
+        private static extern uint midiInClose(IntPtr hMidiIn);
 
 
         // callback function
@@ -84,8 +84,11 @@ namespace DemoEditor
                         case 0xe:
                             // The pitch wheel combines data 2 as the high 7 bits with data 1 as
                             // the low 7 bits. For example, 0x40 and 0x00 give 8192.
-                            knobValues[midiChannel] = ((midiValue3 << 7 | midiValue2) / maxValueProvided);
-                            knobValueHasChanged[midiChannel] = true;
+                            lock (knobValueHasChanged)
+                            {
+                                knobValues[midiChannel] = ((midiValue3 << 7 | midiValue2) / maxValueProvided);
+                                knobValueHasChanged[midiChannel] = true;
+                            }
                             break;
                         case 0xb:
                             Helper.verboseLine("control " + midiValue2 + " vel " + midiValue3);
@@ -131,11 +134,11 @@ namespace DemoEditor
             // stop midi
             uint result;
             Helper.verboseLine("stopping midi input");
-            result = midiInReset((uint)hMidi.ToInt32());
+            result = midiInReset(hMidi);
             if (result != 0) Helper.verboseLine("ERROR IN midiInReset " + result);
-            result = midiInStop((uint)hMidi.ToInt32());
+            result = midiInStop(hMidi);
             if (result != 0) Helper.verboseLine("ERROR IN midiInStop " + result);
-            result = midiInClose((uint)hMidi.ToInt32());
+            result = midiInClose(hMidi);
             if (result != 0) Helper.verboseLine("ERROR IN midiInClose " + result);
         }
 
@@ -150,10 +153,13 @@ namespace DemoEditor
         /// </summary>
         public bool getMIDIValue(int channel, out float value)
         {
-            bool result = knobValueHasChanged[channel];
-            knobValueHasChanged[channel] = false;
-            value = knobValues[channel];
-            return result;
+            lock (knobValueHasChanged)
+            {
+                bool result = knobValueHasChanged[channel];
+                knobValueHasChanged[channel] = false;
+                value = knobValues[channel];
+                return result;
+            }
         }
         public bool getButtonState(int channel)
         {
@@ -182,7 +188,7 @@ namespace DemoEditor
             }
 
             // start midi
-            result = midiInStart((uint)hMidi.ToInt32());
+            result = midiInStart(hMidi);
             if (result != 0) Helper.verboseLine("ERROR IN midiInStart " + result);
         }
     }

@@ -114,15 +114,15 @@ namespace DemoEditor.Tests
                 MethodInfo tick = editor.GetType().GetMethod("timerRender_Tick", Any);
                 System.Windows.Forms.TrackBar tbMidi02 = (System.Windows.Forms.TrackBar)field(editor, "tbMidi02");
 
-                // Pitch wheel on channel 1: 0x100 of 1023 is a quarter.
-                File.AppendAllText(source, "E1 00 02\n");
-                int quarter = (int)(256 / 1023f * tbMidi02.Maximum);
+                // Pitch wheel on channel 1: 0x1000 of 0x3FFF is a quarter.
+                File.AppendAllText(source, "E1 00 20\n");
+                int quarter = (int)(4096 / 16383f * tbMidi02.Maximum);
                 Assert.True(waitFor(() => { tick.Invoke(editor, new object[] { null, EventArgs.Empty }); return tbMidi02.Value == quarter; }));
                 Assert.Equal(10f * tbMidi02.Value / tbMidi02.Maximum, par.getFloatValue(0, 0), 3);
 
                 // Note on channel 12 held with the wheel at 0.7 moves the playhead by +0.2 a tick.
                 tb.CurrentPosition = 1;
-                File.AppendAllText(source, "9C 40 7F\nEC 4C 05\n");
+                File.AppendAllText(source, "9C 40 7F\nEC 4C 59\n");
                 float knob = 0;
                 Assert.True(waitFor(() => { tb.Midi.getMIDIValue(12, out knob); return tb.Midi.getButtonState(12) && knob > 0.6f; }));
                 tick.Invoke(editor, new object[] { null, EventArgs.Empty });
