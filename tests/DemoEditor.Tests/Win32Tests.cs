@@ -85,6 +85,27 @@ namespace DemoEditor.Tests
         }
 
         /// <summary>
+        /// Pressing the mouse on the Render output panel and moving it drags the window along by
+        /// the mouse's move.
+        /// </summary>
+        [Fact]
+        public void Dragging_the_render_output_panel_moves_its_window_with_the_mouse()
+        {
+            Form1 editor = new Form1(new[] { "editmyass" });
+            DemoEditor.Dialogs.DemoWindow window = (DemoEditor.Dialogs.DemoWindow)field(editor, "demoWindow");
+            window.Show();
+            window.Location = new Point(600, 500);
+            MethodInfo down = window.GetType().GetMethod("demoPanel_MouseDown", Any);
+            MethodInfo move = window.GetType().GetMethod("demoPanel_MouseMove", Any);
+            xdotool("mousemove 800 700");
+            down.Invoke(window, new object[] { window.DemoPanel, new MouseEventArgs(MouseButtons.Left, 1, 200, 200, 0) });
+            xdotool("mousemove 804 703");
+            move.Invoke(window, new object[] { window.DemoPanel, new MouseEventArgs(MouseButtons.Left, 0, 204, 203, 0) });
+            Assert.Equal(new Point(604, 503), window.Location);
+            editor.Dispose();
+        }
+
+        /// <summary>
         /// Short messages written to the input source move slider 2 and the parameter bound to it,
         /// jog the playhead while note 12 is held, and stop arriving once MIDI's finalizer closed
         /// the device.

@@ -96,12 +96,12 @@ namespace DemoEditor.Dialogs
 
         /// <summary>
         /// Any size change marks the device as lost and resets it. The aspect ratio comes from the
-        /// panel, so a panel height of zero gives an infinite or NaN ratio.
+        /// panel, so a panel height of zero (minimized) is skipped until the window is restored.
         /// </summary>
         private void DemoWindow_SizeChanged(object sender, EventArgs e) {
             // Mono's auto-scaling resizes the window inside InitializeComponent, before the owner
             // and its DX engine exist.
-            if (owner == null || owner.DxEngine == null) {
+            if (owner == null || owner.DxEngine == null || demoPanel.Height == 0) {
                 return;
             }
             owner.DxEngine.DeviceLost = true;
@@ -135,9 +135,12 @@ namespace DemoEditor.Dialogs
 
         /// <summary>
         /// The record is four Int32 values: X, Y, Width, Height. DemoWindow_Load reads them in the
-        /// same order. Write errors are ignored.
+        /// same order. Write errors are ignored. A minimized window's place is not saved.
         /// </summary>
         private void saveWindowPositionToFile() {
+            if (this.WindowState == FormWindowState.Minimized) {
+                return;
+            }
             try {
                 FileStream fs = new FileStream("window_default.setting", FileMode.Create);
                 BinaryWriter bw = new BinaryWriter(fs);
@@ -169,7 +172,9 @@ namespace DemoEditor.Dialogs
         }
 
         private void demoPanel_MouseDown(object sender, MouseEventArgs e) {
-            dragStart = e.Location;
+            // The cursor's screen offset from the window's place: the panel moves with the window,
+            // so its own coordinates cannot place the window.
+            dragStart = new Point(MousePosition.X - Location.X, MousePosition.Y - Location.Y);
             dragged = true;
         }
 
@@ -188,7 +193,7 @@ namespace DemoEditor.Dialogs
             if (!dragged) {
                 return;
             }
-            this.Location = new Point(e.Location.X - dragStart.X, e.Location.Y - dragStart.Y);
+            this.Location = new Point(MousePosition.X - dragStart.X, MousePosition.Y - dragStart.Y);
         }
 
         private void DemoWindow_Resize(object sender, EventArgs e) {
@@ -203,8 +208,9 @@ namespace DemoEditor.Dialogs
         /// A missing or short settings file leaves the designer location and size.
         /// </summary>
         private void DemoWindow_Load(object sender, EventArgs e) {
+            FileStream fs = null;
             try {
-                FileStream fs = new FileStream("window_default.setting", FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+                fs = new FileStream("window_default.setting", FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
 
                 BinaryReader br = new BinaryReader(fs);
                 int x = br.ReadInt32();
@@ -217,6 +223,8 @@ namespace DemoEditor.Dialogs
                 fs.Close();
             } catch (Exception ex) {
 
+            } finally {
+                if (fs != null) fs.Close();
             }
         }
     }
