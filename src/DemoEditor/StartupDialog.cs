@@ -120,7 +120,7 @@ namespace DemoEditor
 				// Modes are requested by index from 0 until the call returns false.
 				b = EnumDisplaySettings(null, i, ref vDevMode);
 				// Only modes with 24 or more bits per pixel are offered.
-				if (vDevMode.dmBitsPerPel >= 24)
+				if (b && vDevMode.dmBitsPerPel >= 24)
 				{
 					if ((width == 0) || (width == vDevMode.dmPelsWidth))
 					{
@@ -366,7 +366,8 @@ namespace DemoEditor
 			Bitmap buffer = new Bitmap(Width, Height);
 			Graphics bg = Graphics.FromImage(buffer);
 
-			bg.FillRectangle(new SolidBrush(Color.Red), ClientRectangle);
+			using (SolidBrush red = new SolidBrush(Color.Red))
+				bg.FillRectangle(red, ClientRectangle);
 
 			for (int i = 0; i < 8; i++)
 			{
@@ -374,10 +375,14 @@ namespace DemoEditor
 				float posy = (float)((Math.Sin(angle * 2.0 + i * 0.3)+1.0)*0.5);
 				posy *= Height - 16;
 
-				bg.FillRectangle(new System.Drawing.Drawing2D.LinearGradientBrush(new Rectangle(0, (int)posy, 100, 16), Color.White, Color.FromArgb(128 - i * 16, 128, 128 - i * 8), 90.0f, false), 0.0f, posy, (float)Width, 15);
+				using (System.Drawing.Drawing2D.LinearGradientBrush bar = new System.Drawing.Drawing2D.LinearGradientBrush(new Rectangle(0, (int)posy, 100, 16), Color.White, Color.FromArgb(128 - i * 16, 128, 128 - i * 8), 90.0f, false))
+					bg.FillRectangle(bar, 0.0f, posy, (float)Width, 15);
 			}
 
 			g.DrawImage(buffer, 0, 0);
+			bg.Dispose();
+			buffer.Dispose();
+			g.Dispose();
 
 			stillRendering = false;
 		}

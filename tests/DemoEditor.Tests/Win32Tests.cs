@@ -54,6 +54,15 @@ namespace DemoEditor.Tests
             // The call past the last mode returns false and adds no rate.
             Assert.Equal(new[] { "60 Hz" }, ((ComboBox)field(dialog, "cbFrequency")).Items.Cast<string>());
             Assert.Equal(screen.Width, dialog.ResWidth);
+
+            // The background timer's frames leave no bitmap, graphics or brush behind.
+            MethodInfo renderBackground = typeof(StartupDialog).GetMethod("renderBackground", Any);
+            renderBackground.Invoke(dialog, null);
+            Process self = Process.GetCurrentProcess();
+            long before = self.WorkingSet64;
+            for (int i = 0; i < 500; i++) renderBackground.Invoke(dialog, null);
+            self.Refresh();
+            Assert.InRange(self.WorkingSet64 - before, long.MinValue, 16 << 20);
         }
 
         [Fact]
