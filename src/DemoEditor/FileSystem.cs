@@ -100,9 +100,11 @@ namespace DemoEditor
                             DeflateStream compStream = new DeflateStream(memStream, CompressionMode.Decompress);
 
                             files[i].data = new byte[-files[i].length];
-                            // A single Read is taken to return the whole decompressed content; len
-                            // is only logged.
-                            int len = compStream.Read(files[i].data, 0, -files[i].length);
+                            // One Read may return less than asked, so it is repeated until the whole
+                            // content is in or the data ends; len is only logged.
+                            int len = 0, got;
+                            while (len < -files[i].length && (got = compStream.Read(files[i].data, len, -files[i].length - len)) > 0)
+                                len += got;
 
                             Helper.verboseLine("Reading " + files[i].filename + " from " + files[i].offset + " with length " + memStream.Length+ " compressed, new length="+len);
                             compStream.Close();

@@ -73,6 +73,7 @@ namespace DemoEditor
                             byte[] dataDLL = new byte[inputStream.Length];
                             // A single Read is assumed to fill the whole buffer.
                             inputStream.Read(dataDLL, 0, dataDLL.Length);
+                            inputStream.Close();
                             bla("loading");
                             bindingAssembly = Assembly.Load(dataDLL);
                             bla("finished");
