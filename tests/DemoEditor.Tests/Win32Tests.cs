@@ -54,6 +54,15 @@ namespace DemoEditor.Tests
             // The call past the last mode returns false and adds no rate.
             Assert.Equal(new[] { "60 Hz" }, ((ComboBox)field(dialog, "cbFrequency")).Items.Cast<string>());
             Assert.Equal(screen.Width, dialog.ResWidth);
+
+            // The background timer's frames leave no bitmap, graphics or brush behind.
+            MethodInfo renderBackground = typeof(StartupDialog).GetMethod("renderBackground", Any);
+            renderBackground.Invoke(dialog, null);
+            Process self = Process.GetCurrentProcess();
+            long before = self.WorkingSet64;
+            for (int i = 0; i < 500; i++) renderBackground.Invoke(dialog, null);
+            self.Refresh();
+            Assert.InRange(self.WorkingSet64 - before, long.MinValue, 16 << 20);
         }
 
         [Fact]
@@ -82,6 +91,27 @@ namespace DemoEditor.Tests
             Assert.True(log.toggleActive());
             Assert.Equal(0x00080000u, getWindowLong.Invoke(null, new object[] { log.Handle, -20 }));
             log.Dispose();
+        }
+
+        /// <summary>
+        /// Pressing the mouse on the Render output panel and moving it drags the window along by
+        /// the mouse's move.
+        /// </summary>
+        [Fact]
+        public void Dragging_the_render_output_panel_moves_its_window_with_the_mouse()
+        {
+            Form1 editor = new Form1(new[] { "editmyass" });
+            DemoEditor.Dialogs.DemoWindow window = (DemoEditor.Dialogs.DemoWindow)field(editor, "demoWindow");
+            window.Show();
+            window.Location = new Point(600, 500);
+            MethodInfo down = window.GetType().GetMethod("demoPanel_MouseDown", Any);
+            MethodInfo move = window.GetType().GetMethod("demoPanel_MouseMove", Any);
+            xdotool("mousemove 800 700");
+            down.Invoke(window, new object[] { window.DemoPanel, new MouseEventArgs(MouseButtons.Left, 1, 200, 200, 0) });
+            xdotool("mousemove 804 703");
+            move.Invoke(window, new object[] { window.DemoPanel, new MouseEventArgs(MouseButtons.Left, 0, 204, 203, 0) });
+            Assert.Equal(new Point(604, 503), window.Location);
+            editor.Dispose();
         }
 
         /// <summary>
@@ -114,15 +144,15 @@ namespace DemoEditor.Tests
                 MethodInfo tick = editor.GetType().GetMethod("timerRender_Tick", Any);
                 System.Windows.Forms.TrackBar tbMidi02 = (System.Windows.Forms.TrackBar)field(editor, "tbMidi02");
 
-                // Pitch wheel on channel 1: 0x100 of 1023 is a quarter.
-                File.AppendAllText(source, "E1 00 02\n");
-                int quarter = (int)(256 / 1023f * tbMidi02.Maximum);
+                // Pitch wheel on channel 1: 0x1000 of 0x3FFF is a quarter.
+                File.AppendAllText(source, "E1 00 20\n");
+                int quarter = (int)(4096 / 16383f * tbMidi02.Maximum);
                 Assert.True(waitFor(() => { tick.Invoke(editor, new object[] { null, EventArgs.Empty }); return tbMidi02.Value == quarter; }));
                 Assert.Equal(10f * tbMidi02.Value / tbMidi02.Maximum, par.getFloatValue(0, 0), 3);
 
                 // Note on channel 12 held with the wheel at 0.7 moves the playhead by +0.2 a tick.
                 tb.CurrentPosition = 1;
-                File.AppendAllText(source, "9C 40 7F\nEC 4C 05\n");
+                File.AppendAllText(source, "9C 40 7F\nEC 4C 59\n");
                 float knob = 0;
                 Assert.True(waitFor(() => { tb.Midi.getMIDIValue(12, out knob); return tb.Midi.getButtonState(12) && knob > 0.6f; }));
                 tick.Invoke(editor, new object[] { null, EventArgs.Empty });
