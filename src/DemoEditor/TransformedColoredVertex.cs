@@ -13,7 +13,7 @@ namespace DemoEditor
         public Vector4 Position { get; set; }
         public int Color { get; set; }
 
-        public static SlimDX.Direct3D9.VertexFormat Format = VertexFormat.Position | VertexFormat.Diffuse;
+        public static SlimDX.Direct3D9.VertexFormat Format = VertexFormat.PositionRhw | VertexFormat.Diffuse;
 
         /// <summary>
         /// Float4 takes bytes 0 to 15 and the packed colour 16 to 19, giving 20 bytes per vertex.
@@ -26,8 +26,8 @@ namespace DemoEditor
         };
 
         /// <summary>
-        /// Stays null until a constructor taking a device runs. Each such constructor replaces it
-        /// with a new declaration.
+        /// Stays null until a constructor taking a device runs. Each such constructor disposes it
+        /// and replaces it with a new declaration.
         /// </summary>
         private static VertexDeclaration vertexDeclaration = null;
         public static VertexDeclaration VertexDeclaration
@@ -54,6 +54,7 @@ namespace DemoEditor
         public TransformedColoredVertex(Device device)
         {
             this = new TransformedColoredVertex();
+            if (vertexDeclaration != null) vertexDeclaration.Dispose();
             vertexDeclaration = new VertexDeclaration(device, vertexElements);
         }
 
