@@ -366,7 +366,8 @@ namespace DemoEditor {
             // loadFromFile; that method then starts at the Unfolded flag.
             bw.Write(SceneName + "." + Name);
             bw.Write(this.Unfolded);
-            bw.Write(this.parameters.Count);
+            // Dynamic parameters write no record, so they are left out of the count.
+            bw.Write(this.parameters.Count - this.parameters.FindAll(isParameterDynamic).Count);
             foreach (Parameter par in parameters) {
                 par.saveToFile(bw);
             }
@@ -374,20 +375,22 @@ namespace DemoEditor {
 
         public void loadFromFile(BinaryReader br) {
             this.Unfolded = br.ReadBoolean();
-            // The count in the file is only compared and logged; the parameter list defined in
-            // code decides what is read.
+            // The count in the file is compared and logged; the parameter list defined in code
+            // decides which of the records read are kept.
             int dontNeedParams = br.ReadInt32();
             if (dontNeedParams != this.parameters.Count) {
                 Helper.verboseLine("Function " + this.Name + " has different number of parameters (" + dontNeedParams + " in file, " + this.parameters.Count + " in function definition)");
             }
 
             // Reads at most the stored count in list order, e.g. 3 in the file and 5 defined reads
-            // only the first 3. If the file has more, the extra records stay unread in the stream.
+            // only the first 3. If the file has more, the extra records are read and dropped.
             int dontNeedParamsTmp = dontNeedParams;
             foreach (Parameter par in parameters) {
                 if (dontNeedParamsTmp-- > 0)
                     par.loadFromFile(br);
             }
+            while (dontNeedParamsTmp-- > 0)
+                new Parameter("", 0).loadFromFile(br);
         }
 
         public bool setCursor(float x, float y) {

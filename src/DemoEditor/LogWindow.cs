@@ -113,8 +113,11 @@ namespace DemoEditor
         /// <param name="msg">String to show</param>
         public void verbose(string msg)
         {
-            // This replaces the text box contents with msg rather than appending to them.
-            textBox1.Text = msg;
+            // While frozen, msg is held in the buffer that unfreezing appends.
+            if (frozen)
+                backgroundTextBuffer += msg;
+            else
+                textBox1.Text += msg;
 
             setTitle();
         }

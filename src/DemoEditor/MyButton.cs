@@ -55,10 +55,12 @@ namespace DemoEditor
 			sf.Alignment = StringAlignment.Center;
 			sf.LineAlignment = StringAlignment.Center;
 
+			// The text is centred in the whole button, whatever part of it is being repainted.
 			if (_mouseOver)
-				e.Graphics.DrawString(this.Text, this.Font, Brushes.Black, e.Graphics.ClipBounds, sf);
+				e.Graphics.DrawString(this.Text, this.Font, Brushes.Black, this.ClientRectangle, sf);
 			else
-				e.Graphics.DrawString(this.Text, this.Font, Brushes.DimGray, e.Graphics.ClipBounds, sf);
+				e.Graphics.DrawString(this.Text, this.Font, Brushes.DimGray, this.ClientRectangle, sf);
+			sf.Dispose();
 		}
 	}
 }

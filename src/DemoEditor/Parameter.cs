@@ -452,8 +452,8 @@ namespace DemoEditor
 
         /// <summary>
         /// One record of values (the definition comes from the function library). Parameters
-        /// added at run time from an effect (Dynamic) write nothing: Function.loadFromFile reads
-        /// only as many records as the definition has, and they are rebuilt from the mesh.
+        /// added at run time from an effect (Dynamic) write nothing: Function.saveToFile leaves
+        /// them out of its count, and they are rebuilt from the mesh.
         /// </summary>
         public void saveToFile(BinaryWriter bw)
         {

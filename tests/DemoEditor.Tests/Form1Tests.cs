@@ -280,6 +280,21 @@ namespace DemoEditor.Tests
             answer.Dispose();
             Assert.Equal(1, chosen);
             Assert.True(editor.Enabled);
+
+            // Closed by its title bar after that choice, the box chose nothing.
+            answer = answerFromTimer(form =>
+            {
+                if (form is DemoEditor.Dialogs.MyMessageBox)
+                {
+                    answer.Stop();
+                    form.BeginInvoke((Action)form.Close);
+                }
+                return null;
+            });
+            chosen = DemoEditor.Dialogs.MyMessageBox.show(editor, "Scene", new List<string> { "none", "cube.3ds" });
+            answer.Dispose();
+            Assert.Equal(-1, chosen);
+            Assert.True(editor.Enabled);
         }
 
         [Fact]

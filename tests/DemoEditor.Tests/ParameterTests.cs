@@ -236,6 +236,25 @@ namespace DemoEditor.Tests
             Assert.Same(pars(back.Functions[0])[9], pars(back.Functions[1])[2].ReferencedParam);
             List<string> files = loaded.getUsedFiles();
             Assert.Equal(new[] { "tex.png", "data\\fx.fx" }, files.ToArray());
+
+            // A record the library no longer defines is read past, and a parameter added from a
+            // mesh effect (which writes no record) is not counted: the file is read to its end.
+            Parameter fromEffect = new Parameter("amount", 0.5f);
+            fromEffect.Dynamic = true;
+            blend.addParameter(fromEffect);
+            ms = new MemoryStream();
+            tb.saveToFile(new BinaryWriter(ms));
+            ms.Position = 0;
+            loaded = timelineWithMusic(out sound);
+            List<Function> shorter = importLibrary(loaded, null);
+            pars(shorter.Find(f => f.Name == "blendColor")).RemoveAt(2);
+            loaded.loadFromFile(new BinaryReader(ms), shorter);
+            Assert.Equal(ms.Length, ms.Position);
+            back = ((List<Part>)typeof(TrackBar).GetField("parts", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(loaded))[0];
+            for (int i = 0; i < pars(part.Functions[0]).Count; i++)
+                assertSameValues(pars(part.Functions[0])[i], pars(back.Functions[0])[i]);
+            Assert.Equal(2, pars(back.Functions[1]).Count);
+            assertSameValues(pars(blend)[1], pars(back.Functions[1])[1]);
         }
 
         [Fact]

@@ -54,6 +54,22 @@ namespace DemoEditor.Tests
             // The call past the last mode returns false and adds no rate.
             Assert.Equal(new[] { "60 Hz" }, ((ComboBox)field(dialog, "cbFrequency")).Items.Cast<string>());
             Assert.Equal(screen.Width, dialog.ResWidth);
+
+            // Start repainted only in its left half draws there what the whole paint draws.
+            MyButton start = (MyButton)field(dialog, "buttonStart");
+            MethodInfo onPaint = typeof(MyButton).GetMethod("OnPaint", Any);
+            Rectangle half = new Rectangle(0, 0, start.Width / 2, start.Height);
+            Bitmap whole = new Bitmap(start.Width, start.Height), part = new Bitmap(start.Width, start.Height);
+            using (Graphics g = Graphics.FromImage(whole))
+                onPaint.Invoke(start, new object[] { new PaintEventArgs(g, start.ClientRectangle) });
+            using (Graphics g = Graphics.FromImage(part))
+            {
+                g.SetClip(half);
+                onPaint.Invoke(start, new object[] { new PaintEventArgs(g, half) });
+            }
+            for (int x = 0; x < half.Width; x++)
+                for (int y = 0; y < half.Height; y++)
+                    Assert.Equal(whole.GetPixel(x, y).ToArgb(), part.GetPixel(x, y).ToArgb());
         }
 
         [Fact]
@@ -81,6 +97,16 @@ namespace DemoEditor.Tests
             Assert.Equal(0x00080020u, getWindowLong.Invoke(null, new object[] { log.Handle, -20 }));
             Assert.True(log.toggleActive());
             Assert.Equal(0x00080000u, getWindowLong.Invoke(null, new object[] { log.Handle, -20 }));
+
+            // Freeze holds what is logged until Unfreeze appends it.
+            MethodInfo freeze = typeof(LogWindow).GetMethod("buttonLogFreeze_Click", Any);
+            log.verbose("one\r\n");
+            freeze.Invoke(log, new object[] { null, EventArgs.Empty });
+            log.verbose("two\r\n");
+            Assert.Equal("one\r\n", log.TextBox1.Text);
+            freeze.Invoke(log, new object[] { null, EventArgs.Empty });
+            log.verbose("three");
+            Assert.Equal("one\r\ntwo\r\nthree", log.TextBox1.Text);
             log.Dispose();
         }
 

@@ -27,12 +27,13 @@ namespace DemoEditor.Dialogs
 		}
 
 		/// <summary>
-		/// Static and not reset by show, so closing without a button returns the previous result.
+		/// Reset by show, so closing without a button returns -1.
 		/// </summary>
 		private static int butID = -1;
 
 		public static int show(Form owner, string msg,List<string> buttons)
 		{
+			butID = -1;
 			msgBox = new MyMessageBox();
 
 			msgBox.labelMessage.Text = msg;
@@ -58,6 +59,7 @@ namespace DemoEditor.Dialogs
 			}
 
 			msgBox.ShowDialog(owner);
+			msgBox.Dispose();
 
 			return butID;
 		}
