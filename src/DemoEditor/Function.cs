@@ -114,9 +114,15 @@ namespace DemoEditor {
                 if (calcTop < Configuration.heightPositionBar)
                     calcTop = (int)Configuration.heightPositionBar;
 
-                graphics.Clip = new Region(new Rectangle((int)left, calcTop, (int)width, (int)usedHeight));
+                Region rowClip = new Region(new Rectangle((int)left, calcTop, (int)width, (int)usedHeight));
+                graphics.Clip = rowClip;
+                rowClip.Dispose();
 
-                graphics.DrawString(Name, new Font(new FontFamily(Configuration.fontName), Configuration.fontHeightFunction, FontStyle.Italic, GraphicsUnit.Pixel), Brushes.Black, left, top);
+                FontFamily family = new FontFamily(Configuration.fontName);
+                Font font = new Font(family, Configuration.fontHeightFunction, FontStyle.Italic, GraphicsUnit.Pixel);
+                graphics.DrawString(Name, font, Brushes.Black, left, top);
+                font.Dispose();
+                family.Dispose();
 
                 graphics.Clip = oldClip;
                 oldClip.Dispose();
@@ -145,7 +151,12 @@ namespace DemoEditor {
                     sfCountFormat.Alignment = StringAlignment.Far;
                     // When folded, the parameter count is drawn right-aligned on the header so
                     // hidden parameters stay visible.
-                    graphics.DrawString("" + parameters.Count, new Font(new FontFamily(Configuration.fontName), Configuration.fontHeightNumber, FontStyle.Regular, GraphicsUnit.Pixel), Brushes.Black, left + width, top, sfCountFormat);
+                    FontFamily family = new FontFamily(Configuration.fontName);
+                    Font font = new Font(family, Configuration.fontHeightNumber, FontStyle.Regular, GraphicsUnit.Pixel);
+                    graphics.DrawString("" + parameters.Count, font, Brushes.Black, left + width, top, sfCountFormat);
+                    font.Dispose();
+                    family.Dispose();
+                    sfCountFormat.Dispose();
                 }
             }
 
@@ -153,7 +164,7 @@ namespace DemoEditor {
                 if (this.ShowHighlighted) {
                     // The minus one keeps the bottom edge of the highlight inside this function's
                     // height.
-                    graphics.DrawRectangle(new Pen(Brushes.Red, 1), left, top, width, realHeight - 1);
+                    graphics.DrawRectangle(Pens.Red, left, top, width, realHeight - 1);
                 }
                 // pen is created only in the unbound branch, so it may be disposed only under the
                 // same condition.

@@ -250,7 +250,8 @@ namespace DemoEditor
 
 
 
-            Font font = new Font(new FontFamily(Configuration.fontName), Configuration.fontHeightPart, FontStyle.Regular, GraphicsUnit.Pixel);
+            FontFamily family = new FontFamily(Configuration.fontName);
+            Font font = new Font(family, Configuration.fontHeightPart, FontStyle.Regular, GraphicsUnit.Pixel);
             left = (startPos - hScroll) * lengthPixel;
             top = topStart + Configuration.partTopSpace - vScroll;
             height = Configuration.partHeight;
@@ -266,7 +267,7 @@ namespace DemoEditor
                 // Example: startPos 2, length 1, next part at 4.5, lengthPixel 10. That gives
                 // graylength 15, drawn as one 10 px ghost and one 5 px ghost.
                 float graylength = (leftEdgeLoop - startPos - length) * lengthPixel;
-                Pen n = new Pen(Brushes.Gray);
+                Pen n = Pens.Gray;
                 float t = left + width;
                 while (graylength > 0) {
                     graphics.FillRectangle(Brushes.WhiteSmoke, t, top, graylength > width ? width : graylength, height);
@@ -305,10 +306,12 @@ namespace DemoEditor
             if (toptext < Configuration.heightPositionBar) {
                 toptext = (int)Configuration.heightPositionBar;
             }
-            graphics.Clip = new Region(new Rectangle((int)left, toptext,
-                                                      (int)width, (int)height));
+            Region nameClip = new Region(new Rectangle((int)left, toptext,
+                                                        (int)width, (int)height));
+            graphics.Clip = nameClip;
+            nameClip.Dispose();
 
-            graphics.DrawString(Name, font, new SolidBrush(p.Color), left, top);
+            graphics.DrawString(Name, font, Configuration.getBrushForColor(p.Color), left, top);
             graphics.Clip = reg;
             reg.Dispose();
 
@@ -328,13 +331,16 @@ namespace DemoEditor
                 if (functions.Count > 0) {
                     StringFormat format = new StringFormat();
                     format.Alignment = StringAlignment.Far;
+                    Font numberFont = new Font(family, Configuration.fontHeightNumber, FontStyle.Regular, GraphicsUnit.Pixel);
                     graphics.DrawString(functions.Count + "",
-                                         new Font(new FontFamily(Configuration.fontName), Configuration.fontHeightNumber, FontStyle.Regular, GraphicsUnit.Pixel),
-                                         new SolidBrush(p.Color),
+                                         numberFont,
+                                         Configuration.getBrushForColor(p.Color),
                                          left + width,
                                          top,
                                          format
                                        );
+                    numberFont.Dispose();
+                    format.Dispose();
                 }
             }
 
@@ -342,6 +348,8 @@ namespace DemoEditor
             // functions too.
             height = returnvalue;
             p.Dispose();
+            font.Dispose();
+            family.Dispose();
 
             returnvalue += (Configuration.partTopSpace * 2);
             return returnvalue;
