@@ -114,9 +114,15 @@ namespace DemoEditor {
                 if (calcTop < Configuration.heightPositionBar)
                     calcTop = (int)Configuration.heightPositionBar;
 
-                graphics.Clip = new Region(new Rectangle((int)left, calcTop, (int)width, (int)usedHeight));
+                Region rowClip = new Region(new Rectangle((int)left, calcTop, (int)width, (int)usedHeight));
+                graphics.Clip = rowClip;
+                rowClip.Dispose();
 
-                graphics.DrawString(Name, new Font(new FontFamily(Configuration.fontName), Configuration.fontHeightFunction, FontStyle.Italic, GraphicsUnit.Pixel), Brushes.Black, left, top);
+                FontFamily family = new FontFamily(Configuration.fontName);
+                Font font = new Font(family, Configuration.fontHeightFunction, FontStyle.Italic, GraphicsUnit.Pixel);
+                graphics.DrawString(Name, font, Brushes.Black, left, top);
+                font.Dispose();
+                family.Dispose();
 
                 graphics.Clip = oldClip;
                 oldClip.Dispose();
@@ -145,7 +151,12 @@ namespace DemoEditor {
                     sfCountFormat.Alignment = StringAlignment.Far;
                     // When folded, the parameter count is drawn right-aligned on the header so
                     // hidden parameters stay visible.
-                    graphics.DrawString("" + parameters.Count, new Font(new FontFamily(Configuration.fontName), Configuration.fontHeightNumber, FontStyle.Regular, GraphicsUnit.Pixel), Brushes.Black, left + width, top, sfCountFormat);
+                    FontFamily family = new FontFamily(Configuration.fontName);
+                    Font font = new Font(family, Configuration.fontHeightNumber, FontStyle.Regular, GraphicsUnit.Pixel);
+                    graphics.DrawString("" + parameters.Count, font, Brushes.Black, left + width, top, sfCountFormat);
+                    font.Dispose();
+                    family.Dispose();
+                    sfCountFormat.Dispose();
                 }
             }
 
@@ -153,7 +164,7 @@ namespace DemoEditor {
                 if (this.ShowHighlighted) {
                     // The minus one keeps the bottom edge of the highlight inside this function's
                     // height.
-                    graphics.DrawRectangle(new Pen(Brushes.Red, 1), left, top, width, realHeight - 1);
+                    graphics.DrawRectangle(Pens.Red, left, top, width, realHeight - 1);
                 }
                 // pen is created only in the unbound branch, so it may be disposed only under the
                 // same condition.
@@ -366,7 +377,8 @@ namespace DemoEditor {
             // loadFromFile; that method then starts at the Unfolded flag.
             bw.Write(SceneName + "." + Name);
             bw.Write(this.Unfolded);
-            bw.Write(this.parameters.Count);
+            // Dynamic parameters write no record, so they are left out of the count.
+            bw.Write(this.parameters.Count - this.parameters.FindAll(isParameterDynamic).Count);
             foreach (Parameter par in parameters) {
                 par.saveToFile(bw);
             }
@@ -374,20 +386,22 @@ namespace DemoEditor {
 
         public void loadFromFile(BinaryReader br) {
             this.Unfolded = br.ReadBoolean();
-            // The count in the file is only compared and logged; the parameter list defined in
-            // code decides what is read.
+            // The count in the file is compared and logged; the parameter list defined in code
+            // decides which of the records read are kept.
             int dontNeedParams = br.ReadInt32();
             if (dontNeedParams != this.parameters.Count) {
                 Helper.verboseLine("Function " + this.Name + " has different number of parameters (" + dontNeedParams + " in file, " + this.parameters.Count + " in function definition)");
             }
 
             // Reads at most the stored count in list order, e.g. 3 in the file and 5 defined reads
-            // only the first 3. If the file has more, the extra records stay unread in the stream.
+            // only the first 3. If the file has more, the extra records are read and dropped.
             int dontNeedParamsTmp = dontNeedParams;
             foreach (Parameter par in parameters) {
                 if (dontNeedParamsTmp-- > 0)
                     par.loadFromFile(br);
             }
+            while (dontNeedParamsTmp-- > 0)
+                new Parameter("", 0).loadFromFile(br);
         }
 
         public bool setCursor(float x, float y) {
