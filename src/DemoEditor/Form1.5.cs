@@ -165,7 +165,6 @@ namespace DemoEditor
                 return;
             }
 
-            Helper.BlockClosingEvent = false;
             Helper.IsClosing = true;
             // The MIDI finalizer still logs at exit, when the controls can no longer draw.
             myLogWindow = null; myStatus = null;

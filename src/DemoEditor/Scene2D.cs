@@ -753,19 +753,19 @@ namespace DemoEditor
 
                 // With a shader, the sprite is drawn once per pass and its own texture, the one set
                 // on stage 0 above, is the shader's texture0.
-                int passes = 1;
                 if (effect != null)
                 {
                     effect.SetTexture("texture0", device.GetTexture(0));
-                    passes = effect.Begin(0);
+                    int j = effect.Begin(0);
+                    for (int pass = 0; pass < j; pass++)
+                    {
+                        effect.BeginPass(pass);
+                        device.DrawUserPrimitives(PrimitiveType.TriangleFan, 2, vertices);
+                        effect.EndPass();
+                    }
+                    effect.End();
                 }
-                for (int pass = 0; pass < passes; pass++)
-                {
-                    if (effect != null) effect.BeginPass(pass);
-                    device.DrawUserPrimitives(PrimitiveType.TriangleFan, 2, vertices);
-                    if (effect != null) effect.EndPass();
-                }
-                if (effect != null) effect.End();
+                else device.DrawUserPrimitives(PrimitiveType.TriangleFan, 2, vertices);
             }
             device.SetRenderState(RenderState.DestinationBlend, Blend.InverseSourceAlpha);
             device.SetRenderState(RenderState.SourceBlend, Blend.SourceAlpha);

@@ -96,6 +96,14 @@ namespace DemoEditor.Tests
             return answer;
         }
 
+        /// <summary>
+        /// The button on form whose text, without its access key mark, is text; else null.
+        /// </summary>
+        static Button button(Form form, string text)
+        {
+            return form.Controls.OfType<Button>().FirstOrDefault(c => c.Text.Replace("&", "") == text);
+        }
+
         List<Part> parts { get { return (List<Part>)field(tb, "parts"); } }
 
         float lengthPixel { get { return (float)field(tb, "lengthPixel"); } }
@@ -408,15 +416,15 @@ namespace DemoEditor.Tests
                 // Open refuses a file of another version and keeps the project's own name, so
                 // Save does not write over the refused file.
                 File.WriteAllBytes(refused, new byte[] { 4, (byte)'2', (byte)'.', (byte)'0', (byte)'0' });
-                using (answerFromTimer(form => form.Controls.OfType<Button>().FirstOrDefault(c => c.Text.Replace("&", "") == "No")))
+                using (answerFromTimer(form => button(form, "No")))
                 using (answerFromTimer(form =>
                 {
-                    Button open = form.Controls.OfType<Button>().FirstOrDefault(c => c.Text.Replace("&", "") == "Open");
+                    Button open = button(form, "Open");
                     if (open != null)
                         form.Controls.OfType<ComboBox>().First(c => c.Text == "").Text = refused;
                     return open;
                 }))
-                using (answerFromTimer(form => form.Controls.OfType<Button>().FirstOrDefault(c => c.Text == "OK")))
+                using (answerFromTimer(form => button(form, "OK")))
                 {
                     menu("toolStripMenuItemOpen_Click");
                 }
@@ -458,7 +466,7 @@ namespace DemoEditor.Tests
         public void NewAsksToSaveThenClearsTheProject()
         {
             createPart(416);
-            System.Windows.Forms.Timer answer = answerFromTimer(form => form.Controls.OfType<Button>().FirstOrDefault(c => c.Text.Replace("&", "") == "No"));
+            System.Windows.Forms.Timer answer = answerFromTimer(form => button(form, "No"));
             menu("toolStripMenuItemNew_Click");
             answer.Dispose();
             Assert.Empty(parts);

@@ -220,7 +220,6 @@ namespace DemoEditor.Dialogs
                 this.Location = new Point(x, y);
                 this.Size = new Size(width, height);
                 br.Close();
-                fs.Close();
             } catch (Exception ex) {
 
             } finally {
