@@ -27,7 +27,7 @@ namespace DemoEditor
         /// Appends one line to demo.log in the working directory. The file is opened and closed on
         /// every call.
         /// </summary>
-        static void bla(string msg)
+        static void appendLog(string msg)
         {
             FileStream logfile = new FileStream("demo.log", FileMode.Append);
             StreamWriter msgWriter = new StreamWriter(logfile);
@@ -50,7 +50,7 @@ namespace DemoEditor
 
         static System.Reflection.Assembly CurrentDomain_AssemblyResolve(object sender, ResolveEventArgs args)
         {
-            bla("CurrentDomain_AssemblyResolve(" + sender.ToString() + ", " + args.Name + ")");
+            appendLog("CurrentDomain_AssemblyResolve(" + sender.ToString() + ", " + args.Name + ")");
 
             // Find the actual DLL to use in our embedded resources
 
@@ -64,25 +64,25 @@ namespace DemoEditor
 
                     foreach (var res in Assembly.GetExecutingAssembly().GetManifestResourceNames())
                     {
-                        bla("ressource " + res);
+                        appendLog("ressource " + res);
                         if (res.EndsWith("SlimDX.dll"))
                         {
-                            bla("found");
+                            appendLog("found");
                             System.IO.Stream inputStream = Assembly.GetExecutingAssembly().GetManifestResourceStream(res);
-                            bla("reading");
+                            appendLog("reading");
                             byte[] dataDLL = new byte[inputStream.Length];
                             // A single Read is assumed to fill the whole buffer.
                             inputStream.Read(dataDLL, 0, dataDLL.Length);
                             inputStream.Close();
-                            bla("loading");
+                            appendLog("loading");
                             bindingAssembly = Assembly.Load(dataDLL);
-                            bla("finished");
+                            appendLog("finished");
                         }
                     }
                 }
                 catch (Exception e)
                 {
-                    bla("binding failed: " + e.Message);
+                    appendLog("binding failed: " + e.Message);
                 }
                 return bindingAssembly;
             }
