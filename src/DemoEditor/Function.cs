@@ -388,19 +388,19 @@ namespace DemoEditor {
             this.Unfolded = br.ReadBoolean();
             // The count in the file is compared and logged; the parameter list defined in code
             // decides which of the records read are kept.
-            int dontNeedParams = br.ReadInt32();
-            if (dontNeedParams != this.parameters.Count) {
-                Helper.verboseLine("Function " + this.Name + " has different number of parameters (" + dontNeedParams + " in file, " + this.parameters.Count + " in function definition)");
+            int paramsInFile = br.ReadInt32();
+            if (paramsInFile != this.parameters.Count) {
+                Helper.verboseLine("Function " + this.Name + " has different number of parameters (" + paramsInFile + " in file, " + this.parameters.Count + " in function definition)");
             }
 
             // Reads at most the stored count in list order, e.g. 3 in the file and 5 defined reads
             // only the first 3. If the file has more, the extra records are read and dropped.
-            int dontNeedParamsTmp = dontNeedParams;
+            int paramsLeft = paramsInFile;
             foreach (Parameter par in parameters) {
-                if (dontNeedParamsTmp-- > 0)
+                if (paramsLeft-- > 0)
                     par.loadFromFile(br);
             }
-            while (dontNeedParamsTmp-- > 0)
+            while (paramsLeft-- > 0)
                 new Parameter("", 0).loadFromFile(br);
         }
 
