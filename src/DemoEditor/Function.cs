@@ -539,8 +539,7 @@ namespace DemoEditor {
                     // Maps the value to 0..1 of its range, e.g. value 5 with Min 0 and Max 20
                     // gives 0.25. Equal Min and Max divide by zero. NaN is returned when no
                     // parameter uses the channel.
-                    var percent = (par.ValFloat - par.Min) / (par.Max - par.Min);
-                    return percent;
+                    return (par.ValFloat - par.Min) / (par.Max - par.Min);
                 }
             }
 
