@@ -245,7 +245,7 @@ namespace DemoEditor
                 msg = msg.Replace(new string(subst), new string((char)10, 1));
                 msg = msg.Replace(new string((char)10, 1), new string(subst));
 
-                float timeSinceStart = (float)(localStopwatch.ElapsedMilliseconds / 1000.0f);
+                float timeSinceStart = localStopwatch.ElapsedMilliseconds / 1000.0f;
 
                 // The timestamp and prefix go only at the start of a line. A message that does not
                 // end in CRLF is continued by the next call without a new stamp.
@@ -290,8 +290,7 @@ namespace DemoEditor
         /// <param name="vec3">vector</param>
         static public void verbose(Vector3 vec3)
         {
-            string msg = vec3.X + " / " + vec3.Y + " / " + vec3.Z;
-            verboseLine(msg);
+            verboseLine(vec3.X + " / " + vec3.Y + " / " + vec3.Z);
         }
 
         /// <summary>
