@@ -181,8 +181,7 @@ namespace DemoEditor {
 
             // ----- music ticks -----
             foreach (double tick in ((Form1)owner).MySound.ticks) {
-                float fTick = (float)tick;
-                pos = (fTick - hScrollPerc * rightEdge) * lengthPixel;
+                pos = ((float)tick - hScrollPerc * rightEdge) * lengthPixel;
                 graphics.DrawLine(new Pen(Brushes.DarkGreen, 1), pos, Configuration.heightPositionBar, pos, clip.Height);
             }
 
