@@ -265,8 +265,8 @@ namespace DemoEditor
             float sum = 0;
             for (int c = left; c <= right; c++)
             {
-                float num = (float)c / SpectrumSize;
-                sum += getNormLevel(spectrum[(int)(num * num * SpectrumSize)]);
+                float fraction = (float)c / SpectrumSize;
+                sum += getNormLevel(spectrum[(int)(fraction * fraction * SpectrumSize)]);
             }
             float average = sum / (right - left + 1);
             if (top <= bottom)
