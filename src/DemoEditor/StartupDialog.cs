@@ -330,25 +330,25 @@ namespace DemoEditor
 			// selects 4:3. On a tie no branch runs and the selection stays.
 			float real_ar = (float)width / (float)height;
 
-			float deltaAR_43 = 4.0f / 3.0f;
-			float deltaAR_1610 = 16.0f / 10.0f;
-			float deltaAR_169 = 16.0f/9.0f;
+			float presetAR_43 = 4.0f / 3.0f;
+			float presetAR_1610 = 16.0f / 10.0f;
+			float presetAR_169 = 16.0f/9.0f;
 
 			fillList(width, height);
-			if ((Math.Abs(real_ar - deltaAR_43) < Math.Abs(real_ar - deltaAR_1610)) &&
-				(Math.Abs(real_ar - deltaAR_43) < Math.Abs(real_ar - deltaAR_169)))
+			if ((Math.Abs(real_ar - presetAR_43) < Math.Abs(real_ar - presetAR_1610)) &&
+				(Math.Abs(real_ar - presetAR_43) < Math.Abs(real_ar - presetAR_169)))
 			{
 				comboBoxAR.SelectedIndex = 0;
 			}
 
-			if ((Math.Abs(real_ar - deltaAR_1610) < Math.Abs(real_ar - deltaAR_43)) &&
-				(Math.Abs(real_ar - deltaAR_1610) < Math.Abs(real_ar - deltaAR_169)))
+			if ((Math.Abs(real_ar - presetAR_1610) < Math.Abs(real_ar - presetAR_43)) &&
+				(Math.Abs(real_ar - presetAR_1610) < Math.Abs(real_ar - presetAR_169)))
 			{
 				comboBoxAR.SelectedIndex = 1;
 			}
 
-			if ((Math.Abs(real_ar - deltaAR_169) < Math.Abs(real_ar - deltaAR_43)) &&
-				(Math.Abs(real_ar - deltaAR_169) < Math.Abs(real_ar - deltaAR_1610)))
+			if ((Math.Abs(real_ar - presetAR_169) < Math.Abs(real_ar - presetAR_43)) &&
+				(Math.Abs(real_ar - presetAR_169) < Math.Abs(real_ar - presetAR_1610)))
 			{
 				comboBoxAR.SelectedIndex = 2;
 			}
