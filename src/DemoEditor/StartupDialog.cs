@@ -328,7 +328,7 @@ namespace DemoEditor
 			int height = modes[cbResolution.SelectedIndex].height;
 			// The nearest preset wins, e.g. 1680x1050 = 1.6 selects 16:10 and 1280x1024 = 1.25
 			// selects 4:3. On a tie no branch runs and the selection stays.
-			float real_ar = (float)width / (float)height;
+			float real_ar = (float)width / height;
 
 			float presetAR_43 = 4.0f / 3.0f;
 			float presetAR_1610 = 16.0f / 10.0f;
@@ -376,7 +376,7 @@ namespace DemoEditor
 				posy *= Height - 16;
 
 				using (System.Drawing.Drawing2D.LinearGradientBrush bar = new System.Drawing.Drawing2D.LinearGradientBrush(new Rectangle(0, (int)posy, 100, 16), Color.White, Color.FromArgb(128 - i * 16, 128, 128 - i * 8), 90.0f, false))
-					bg.FillRectangle(bar, 0.0f, posy, (float)Width, 15);
+					bg.FillRectangle(bar, 0.0f, posy, Width, 15);
 			}
 
 			g.DrawImage(buffer, 0, 0);
