@@ -224,9 +224,7 @@ namespace DemoEditor
 		private void buttonStart_Click(object sender, System.EventArgs e)
 		{
 			// Indices follow the comboBoxAR items: 4:3, 16:10, 16:9.
-			int ar = comboBoxAR.SelectedIndex;
-			
-			switch (ar)
+			switch (comboBoxAR.SelectedIndex)
 			{
 				case 0:Helper.AspectRatio=4.0f/3.0f;break;
 				case 1:Helper.AspectRatio=16.0f/10.0f;break;
