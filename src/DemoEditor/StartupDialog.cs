@@ -111,16 +111,16 @@ namespace DemoEditor
 			// before the first call.
 			vDevMode.dmSize = (short)Marshal.SizeOf(vDevMode);
 			int i = 0;
-			bool b;
+			bool hasMode;
 			int resWidth, resHeight;
-			SortedList<int, string> theList = new SortedList<int,string>();
+			SortedList<int, string> resolutions = new SortedList<int,string>();
 
 			do
 			{
 				// Modes are requested by index from 0 until the call returns false.
-				b = EnumDisplaySettings(null, i, ref vDevMode);
+				hasMode = EnumDisplaySettings(null, i, ref vDevMode);
 				// Only modes with 24 or more bits per pixel are offered.
-				if (b && vDevMode.dmBitsPerPel >= 24)
+				if (hasMode && vDevMode.dmBitsPerPel >= 24)
 				{
 					if ((width == 0) || (width == vDevMode.dmPelsWidth))
 					{
@@ -134,12 +134,12 @@ namespace DemoEditor
 								resHeight = vDevMode.dmPelsHeight;
 
 								// One entry per resolution, however many rates or depths it has.
-								if (!theList.ContainsValue(resWidth + "x" + resHeight))
+								if (!resolutions.ContainsValue(resWidth + "x" + resHeight))
 								{
 									// The key sorts by width, then height, e.g. 1024x768 gives
 									// 1024*4096+768 = 4195072. It is decoded again with /4096 and
 									// %4096, which holds only while height stays below 4096.
-									theList.Add(resWidth * 4096 + resHeight, resWidth + "x" + resHeight);
+									resolutions.Add(resWidth * 4096 + resHeight, resWidth + "x" + resHeight);
 								}
 							}
 							else
@@ -153,10 +153,10 @@ namespace DemoEditor
 					}
 				}
 				i++;
-			} while (b);
+			} while (hasMode);
 			if (width == 0)
 			{
-				foreach (KeyValuePair<int, string> kvp in theList)
+				foreach (KeyValuePair<int, string> kvp in resolutions)
 				{
 					cbResolution.Items.Add(kvp.Value);
 					modes.Add(new MyMode(kvp.Key / 4096, kvp.Key % 4096));
