@@ -252,12 +252,12 @@ namespace DemoEditor
 			tb.Fullscreen = true;
 			tb.startUpDX(null);
 
-			List<Function> aList = new List<Function>();
+			List<Function> fctLibrary = new List<Function>();
 			string song="";
 
 			// An empty song after loading means no music. Otherwise MySound must have been set
 			// beforehand.
-			Form1.openProject("*.sqp", tb, aList, ref song, this);
+			Form1.openProject("*.sqp", tb, fctLibrary, ref song, this);
 			if (song != "")
 			{
 				mySound.load(song);
