@@ -111,16 +111,16 @@ namespace DemoEditor
 			// before the first call.
 			vDevMode.dmSize = (short)Marshal.SizeOf(vDevMode);
 			int i = 0;
-			bool b;
+			bool hasMode;
 			int resWidth, resHeight;
-			SortedList<int, string> theList = new SortedList<int,string>();
+			SortedList<int, string> resolutions = new SortedList<int,string>();
 
 			do
 			{
 				// Modes are requested by index from 0 until the call returns false.
-				b = EnumDisplaySettings(null, i, ref vDevMode);
+				hasMode = EnumDisplaySettings(null, i, ref vDevMode);
 				// Only modes with 24 or more bits per pixel are offered.
-				if (b && vDevMode.dmBitsPerPel >= 24)
+				if (hasMode && vDevMode.dmBitsPerPel >= 24)
 				{
 					if ((width == 0) || (width == vDevMode.dmPelsWidth))
 					{
@@ -134,12 +134,12 @@ namespace DemoEditor
 								resHeight = vDevMode.dmPelsHeight;
 
 								// One entry per resolution, however many rates or depths it has.
-								if (!theList.ContainsValue(resWidth + "x" + resHeight))
+								if (!resolutions.ContainsValue(resWidth + "x" + resHeight))
 								{
 									// The key sorts by width, then height, e.g. 1024x768 gives
 									// 1024*4096+768 = 4195072. It is decoded again with /4096 and
 									// %4096, which holds only while height stays below 4096.
-									theList.Add(resWidth * 4096 + resHeight, resWidth + "x" + resHeight);
+									resolutions.Add(resWidth * 4096 + resHeight, resWidth + "x" + resHeight);
 								}
 							}
 							else
@@ -153,10 +153,10 @@ namespace DemoEditor
 					}
 				}
 				i++;
-			} while (b);
+			} while (hasMode);
 			if (width == 0)
 			{
-				foreach (KeyValuePair<int, string> kvp in theList)
+				foreach (KeyValuePair<int, string> kvp in resolutions)
 				{
 					cbResolution.Items.Add(kvp.Value);
 					modes.Add(new MyMode(kvp.Key / 4096, kvp.Key % 4096));
@@ -224,9 +224,7 @@ namespace DemoEditor
 		private void buttonStart_Click(object sender, System.EventArgs e)
 		{
 			// Indices follow the comboBoxAR items: 4:3, 16:10, 16:9.
-			int ar = comboBoxAR.SelectedIndex;
-			
-			switch (ar)
+			switch (comboBoxAR.SelectedIndex)
 			{
 				case 0:Helper.AspectRatio=4.0f/3.0f;break;
 				case 1:Helper.AspectRatio=16.0f/10.0f;break;
@@ -254,12 +252,12 @@ namespace DemoEditor
 			tb.Fullscreen = true;
 			tb.startUpDX(null);
 
-			List<Function> aList = new List<Function>();
+			List<Function> fctLibrary = new List<Function>();
 			string song="";
 
 			// An empty song after loading means no music. Otherwise MySound must have been set
 			// beforehand.
-			Form1.openProject("*.sqp", tb, aList, ref song, this);
+			Form1.openProject("*.sqp", tb, fctLibrary, ref song, this);
 			if (song != "")
 			{
 				mySound.load(song);
@@ -328,27 +326,27 @@ namespace DemoEditor
 			int height = modes[cbResolution.SelectedIndex].height;
 			// The nearest preset wins, e.g. 1680x1050 = 1.6 selects 16:10 and 1280x1024 = 1.25
 			// selects 4:3. On a tie no branch runs and the selection stays.
-			float real_ar = (float)width / (float)height;
+			float real_ar = (float)width / height;
 
-			float deltaAR_43 = 4.0f / 3.0f;
-			float deltaAR_1610 = 16.0f / 10.0f;
-			float deltaAR_169 = 16.0f/9.0f;
+			float presetAR_43 = 4.0f / 3.0f;
+			float presetAR_1610 = 16.0f / 10.0f;
+			float presetAR_169 = 16.0f/9.0f;
 
 			fillList(width, height);
-			if ((Math.Abs(real_ar - deltaAR_43) < Math.Abs(real_ar - deltaAR_1610)) &&
-				(Math.Abs(real_ar - deltaAR_43) < Math.Abs(real_ar - deltaAR_169)))
+			if ((Math.Abs(real_ar - presetAR_43) < Math.Abs(real_ar - presetAR_1610)) &&
+				(Math.Abs(real_ar - presetAR_43) < Math.Abs(real_ar - presetAR_169)))
 			{
 				comboBoxAR.SelectedIndex = 0;
 			}
 
-			if ((Math.Abs(real_ar - deltaAR_1610) < Math.Abs(real_ar - deltaAR_43)) &&
-				(Math.Abs(real_ar - deltaAR_1610) < Math.Abs(real_ar - deltaAR_169)))
+			if ((Math.Abs(real_ar - presetAR_1610) < Math.Abs(real_ar - presetAR_43)) &&
+				(Math.Abs(real_ar - presetAR_1610) < Math.Abs(real_ar - presetAR_169)))
 			{
 				comboBoxAR.SelectedIndex = 1;
 			}
 
-			if ((Math.Abs(real_ar - deltaAR_169) < Math.Abs(real_ar - deltaAR_43)) &&
-				(Math.Abs(real_ar - deltaAR_169) < Math.Abs(real_ar - deltaAR_1610)))
+			if ((Math.Abs(real_ar - presetAR_169) < Math.Abs(real_ar - presetAR_43)) &&
+				(Math.Abs(real_ar - presetAR_169) < Math.Abs(real_ar - presetAR_1610)))
 			{
 				comboBoxAR.SelectedIndex = 2;
 			}
@@ -376,7 +374,7 @@ namespace DemoEditor
 				posy *= Height - 16;
 
 				using (System.Drawing.Drawing2D.LinearGradientBrush bar = new System.Drawing.Drawing2D.LinearGradientBrush(new Rectangle(0, (int)posy, 100, 16), Color.White, Color.FromArgb(128 - i * 16, 128, 128 - i * 8), 90.0f, false))
-					bg.FillRectangle(bar, 0.0f, posy, (float)Width, 15);
+					bg.FillRectangle(bar, 0.0f, posy, Width, 15);
 			}
 
 			g.DrawImage(buffer, 0, 0);
