@@ -368,7 +368,7 @@ namespace DemoEditor {
 		/// </summary>
 		private void endFrame() {
 			frameWatch.Stop();
-            timeDeltaSum += (double)frameWatch.Elapsed.TotalMilliseconds / 1000.0;
+            timeDeltaSum += frameWatch.Elapsed.TotalMilliseconds / 1000.0;
             fpsSumCounter++;
 			if (fpsSumCounter == 10) {
 				fpsCurrent = 10.0 / timeDeltaSum;
