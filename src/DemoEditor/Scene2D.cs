@@ -792,7 +792,7 @@ namespace DemoEditor
 
             // Alpha scales to a byte before packing. For example, 0.5 gives 127 because the cast
             // truncates.
-            int colorValue = Color.FromArgb((int)(alpha * 255), (int)(color.R), (int)(color.G), (int)(color.B)).ToArgb();
+            int colorValue = Color.FromArgb((int)(alpha * 255), color.R, color.G, color.B).ToArgb();
 
             // The corners at -1 and 1 on both axes cover the full universal range, which is the
             // whole view.

@@ -188,7 +188,7 @@ namespace DemoEditor._3DS
                     // above 1 gives more than 255 and makes Color.FromArgb throw.
                     return Color.FromArgb((int)(readFloat(r) * 255.0f), (int)(readFloat(r) * 255.0f), (int)(readFloat(r) * 255.0f));
                 case ChunkID.ByteRGB:
-                    return Color.FromArgb((int)readByte(r), (int)readByte(r), (int)readByte(r));
+                    return Color.FromArgb(readByte(r), readByte(r), readByte(r));
             }
 
             Helper.errorExit("Unknown color chunk "+string.Format("{0:X4}",(ushort)t)+" found");
@@ -208,7 +208,7 @@ namespace DemoEditor._3DS
                     return readFloat(r);
                 case ChunkID.IntPercentage:
                     // The integer form is a whole-number percent, so 75 becomes 0.75.
-                    return ((float)readShort(r)) / 100.0f;
+                    return readShort(r) / 100.0f;
             }
 
             Helper.errorExit("Unknown percentage chunk " + string.Format("{0:X4}",(ushort)t) + " found");
