@@ -50,20 +50,20 @@ namespace DemoEditor._3DS
             // Their midpoint is used regardless of t to avoid dividing by almost zero.
             if (System.Math.Abs(sinHalfTheta) < 0.001)
             { 
-                c.W = (float)((double)a.W * 0.5 + (double)b.W * 0.5);
-                c.X = (float)((double)a.X * 0.5 + (double)b.X * 0.5);
-                c.Y = (float)((double)a.Y * 0.5 + (double)b.Y * 0.5);
-                c.Z = (float)((double)a.Z * 0.5 + (double)b.Z * 0.5);
+                c.W = (float)(a.W * 0.5 + b.W * 0.5);
+                c.X = (float)(a.X * 0.5 + b.X * 0.5);
+                c.Y = (float)(a.Y * 0.5 + b.Y * 0.5);
+                c.Z = (float)(a.Z * 0.5 + b.Z * 0.5);
                 return c;
             }
             // t = 0 gives ratioA 1 and ratioB 0, returning a. t = 1 gives b.
             double ratioA = System.Math.Sin((1.0 - t) * halfTheta) / sinHalfTheta;
             double ratioB = System.Math.Sin(t * halfTheta) / sinHalfTheta; 
             //calculate Quaternion.
-            c.W = (float)((double)a.W * ratioA + (double)b.W * ratioB);
-            c.X = (float)((double)a.X * ratioA + (double)b.X * ratioB);
-            c.Y = (float)((double)a.Y * ratioA + (double)b.Y * ratioB);
-            c.Z = (float)((double)a.Z * ratioA + (double)b.Z * ratioB);
+            c.W = (float)(a.W * ratioA + b.W * ratioB);
+            c.X = (float)(a.X * ratioA + b.X * ratioB);
+            c.Y = (float)(a.Y * ratioA + b.Y * ratioB);
+            c.Z = (float)(a.Z * ratioA + b.Z * ratioB);
             return c;
         }
 
@@ -125,9 +125,9 @@ namespace DemoEditor._3DS
             // Uses the half angle in radians, and the axis should be unit length. Example: angle π
             // gives W = 0 and X, Y, Z equal to the axis.
             double sin = System.Math.Sin(angle / 2.0);
-            quat.X = (float)((double)axis.X * sin);
-            quat.Y = (float)((double)axis.Y * sin);
-            quat.Z = (float)((double)axis.Z * sin);
+            quat.X = (float)(axis.X * sin);
+            quat.Y = (float)(axis.Y * sin);
+            quat.Z = (float)(axis.Z * sin);
             quat.W = (float)System.Math.Cos(angle / 2.0);
 
             return quat;
