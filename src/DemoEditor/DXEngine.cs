@@ -285,9 +285,7 @@ namespace DemoEditor {
 				}
 			} else {
 				Helper.verboseLine("Unknown cooperative level");
-				Exception myEx;
-				myEx = new Exception();
-				throw myEx;
+				throw new Exception();
 			}
 		}
 
