@@ -140,8 +140,7 @@ namespace DemoEditor
 
             Viewport vp; vp = new Viewport();
 
-            Viewport vpBackup = Helper.textureManager.Device.Viewport;
-            vp.Width = vpBackup.Width;
+            vp.Width = Helper.textureManager.Device.Viewport.Width;
             vp.Height = Helper.textureManager.Device.Viewport.Height;
 
             rtsTexture.ViewPortHeight = vp.Height; rtsTexture.ViewPortWidth = vp.Width;
@@ -197,9 +196,8 @@ namespace DemoEditor
 
         private void setAlphaFlag(List<Parameter> parameters, double time, float deltaTime)
         {
-            float dummy = (float)parameters[1].ValFloat;
             // Only exactly 1.0 enables alpha; any other value disables it.
-            if (dummy == 1.0f) Helper.AlphaEnable = true;
+            if (parameters[1].ValFloat == 1.0f) Helper.AlphaEnable = true;
             else Helper.AlphaEnable = false;
         }
     }
