@@ -296,8 +296,7 @@ namespace DemoEditor._3DS
         /// </summary>
         public MyMaterial clone()
         {
-            MyMaterial tmp = (MyMaterial)this.MemberwiseClone();
-            return tmp;
+            return (MyMaterial)this.MemberwiseClone();
         }
         /// <summary>
         /// Writes every slot, including empty ones as "=null", so each dump has the same shape;

@@ -250,8 +250,7 @@ namespace DemoEditor._3DS
                 }
             }
 
-            Matrix transformation = getTransformation(time);
-            device.SetTransform(TransformState.World, transformation);
+            device.SetTransform(TransformState.World, getTransformation(time));
 
             if (effect != null)
             {
