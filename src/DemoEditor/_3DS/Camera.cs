@@ -30,7 +30,7 @@ namespace DemoEditor._3DS
         private bool hasCustomRoll = false;
         protected PositionAnimation targetAnimation = new PositionAnimation();
         protected FloatAnimation fovAnimation = new FloatAnimation();
-        protected FloatAnimation rotAnimation = new FloatAnimation();
+        protected FloatAnimation rollAnimation = new FloatAnimation();
         #endregion
 
         #region Properties
@@ -67,9 +67,9 @@ namespace DemoEditor._3DS
         {
             get { return this.fovAnimation; }
         }
-        public FloatAnimation RotAnimation
+        public FloatAnimation RollAnimation
         {
-            get { return this.rotAnimation; }
+            get { return this.rollAnimation; }
         }
         #endregion
 
@@ -116,7 +116,7 @@ namespace DemoEditor._3DS
             if (!hasCustomFOV)
                 this.fovAnimation.evaluate(time, ref fov);
             if (!hasCustomRoll)
-                this.rotAnimation.evaluate(time, ref roll);
+                this.rollAnimation.evaluate(time, ref roll);
         }
 
         /// <summary>

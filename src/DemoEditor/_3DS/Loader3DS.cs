@@ -694,7 +694,7 @@ namespace DemoEditor._3DS
                         float a = readFloat(r);
                         if (animationTarget != null && lastAnimationTarget == ChunkID.CameraNodeTag)
                         {
-                            ((Camera)animationTarget).RotAnimation.addKey(getFloatForFrame(si), a);
+                            ((Camera)animationTarget).RollAnimation.addKey(getFloatForFrame(si), a);
                         }
                     }
                     return;
