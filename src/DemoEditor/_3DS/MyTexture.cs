@@ -13,7 +13,7 @@ namespace DemoEditor._3DS
         Texture texture;
         bool isRTS;
         int width, height;
-        int noReferences;
+        int refCount;
         bool isFloatingPoint;
         
 
@@ -50,25 +50,25 @@ namespace DemoEditor._3DS
 
         public int incRefCount()
         {
-            noReferences++;
-            return noReferences;
+            refCount++;
+            return refCount;
         }
         /// <summary>
         /// Clamped so that extra releases never push the count below zero.
         /// </summary>
         public int decRefCount()
         {
-            noReferences--;
-            if (noReferences < 0) noReferences = 0;
-            return noReferences;
+            refCount--;
+            if (refCount < 0) refCount = 0;
+            return refCount;
         }
         public bool isDisposable()
         {
-            return (noReferences == 0) ? true : false;
+            return (refCount == 0) ? true : false;
         }
         public int getRefCount()
         {
-            return noReferences;
+            return refCount;
         }
 
         /// <summary>
