@@ -187,7 +187,7 @@ namespace DemoEditor
                 // parameters and a technique named "tester".
                 effect.Technique = "tester";
                 // Begin returns the number of passes, and the quad is drawn once per pass.
-                int j = effect.Begin(0);
+                int j = effect.Begin(FX.None);
                 for (int i = 0; i < j; i++)
                 {
                     effect.BeginPass(i);
@@ -332,7 +332,7 @@ namespace DemoEditor
 
                 if (effect != null)
                 {
-                    int j = effect.Begin(0);
+                    int j = effect.Begin(FX.None);
                     for (int k = 0; k < j; k++)
                     {
                         effect.BeginPass(k);
@@ -450,7 +450,7 @@ namespace DemoEditor
                 effect.SetValue("deltaTime", deltaTime);
                 effect.SetTexture("texture0", myTexture.Texture);
                 effect.Technique = "tester";
-                j = effect.Begin(0);
+                j = effect.Begin(FX.None);
                 for (int i = 0; i < j; i++)
                 {
                     effect.BeginPass(i);
@@ -592,7 +592,7 @@ namespace DemoEditor
                 effect.SetValue("deltaTime", deltaTime);
                 effect.SetTexture("texture0", myTexture.Texture);
                 effect.Technique = "tester";
-                int j = effect.Begin(0);
+                int j = effect.Begin(FX.None);
                 for (int i = 0; i < j; i++)
                 {
                     effect.BeginPass(i);
@@ -756,7 +756,7 @@ namespace DemoEditor
                 if (effect != null)
                 {
                     effect.SetTexture("texture0", device.GetTexture(0));
-                    int j = effect.Begin(0);
+                    int j = effect.Begin(FX.None);
                     for (int pass = 0; pass < j; pass++)
                     {
                         effect.BeginPass(pass);

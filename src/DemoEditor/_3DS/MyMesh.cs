@@ -305,7 +305,7 @@ namespace DemoEditor._3DS
 
                 // Every effect file drawn through a mesh must define a technique named "tester".
                 effect.Technique = "tester";
-                int passes = effect.Begin(0);
+                int passes = effect.Begin(FX.None);
                 for (int i = 0; i < passes; ++i)
                 {
                     effect.BeginPass(i);
