@@ -187,7 +187,7 @@ namespace DemoEditor
                 // parameters and a technique named "tester".
                 effect.Technique = "tester";
                 // Begin returns the number of passes, and the quad is drawn once per pass.
-                int j = effect.Begin(0);
+                int j = effect.Begin(FX.None);
                 for (int i = 0; i < j; i++)
                 {
                     effect.BeginPass(i);
@@ -332,7 +332,7 @@ namespace DemoEditor
 
                 if (effect != null)
                 {
-                    int j = effect.Begin(0);
+                    int j = effect.Begin(FX.None);
                     for (int k = 0; k < j; k++)
                     {
                         effect.BeginPass(k);
@@ -450,7 +450,7 @@ namespace DemoEditor
                 effect.SetValue("deltaTime", deltaTime);
                 effect.SetTexture("texture0", myTexture.Texture);
                 effect.Technique = "tester";
-                j = effect.Begin(0);
+                j = effect.Begin(FX.None);
                 for (int i = 0; i < j; i++)
                 {
                     effect.BeginPass(i);
@@ -592,7 +592,7 @@ namespace DemoEditor
                 effect.SetValue("deltaTime", deltaTime);
                 effect.SetTexture("texture0", myTexture.Texture);
                 effect.Technique = "tester";
-                int j = effect.Begin(0);
+                int j = effect.Begin(FX.None);
                 for (int i = 0; i < j; i++)
                 {
                     effect.BeginPass(i);
@@ -756,7 +756,7 @@ namespace DemoEditor
                 if (effect != null)
                 {
                     effect.SetTexture("texture0", device.GetTexture(0));
-                    int j = effect.Begin(0);
+                    int j = effect.Begin(FX.None);
                     for (int pass = 0; pass < j; pass++)
                     {
                         effect.BeginPass(pass);
@@ -792,7 +792,7 @@ namespace DemoEditor
 
             // Alpha scales to a byte before packing. For example, 0.5 gives 127 because the cast
             // truncates.
-            int colorValue = Color.FromArgb((int)(alpha * 255), (int)(color.R), (int)(color.G), (int)(color.B)).ToArgb();
+            int colorValue = Color.FromArgb((int)(alpha * 255), color.R, color.G, color.B).ToArgb();
 
             // The corners at -1 and 1 on both axes cover the full universal range, which is the
             // whole view.
