@@ -223,7 +223,7 @@ namespace DemoEditor
 
         private void toolStripMenuItemCreatePart_Click(object sender, EventArgs e)
         {
-            mouseMode = 6;
+            mouseMode = MM_CREATE_PART;
         }
 
         private void toolStripMenuItemCut_Click(object sender, EventArgs e)
@@ -244,7 +244,7 @@ namespace DemoEditor
         private void toolStripMenuItemPaste_Click(object sender, EventArgs e)
         {
             tb.paste();
-            mouseMode = 1;
+            mouseMode = MM_MOVE_PART;
             mouseDown = true;
             mouseDiffX = allLastMouseX;
             lastMouseY = (int)allLastMouseY;
