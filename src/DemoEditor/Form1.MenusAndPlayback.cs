@@ -1080,46 +1080,46 @@ namespace DemoEditor
             dragging = 0;
             if (Math.Abs(e.X - leftIndex) < Configuration.clickEpsilon)
             {
-                dragging++;
+                dragging += DRAG_LEFT;
             }
             if (Math.Abs(e.X - rightIndex) < Configuration.clickEpsilon)
             {
-                dragging += 2;
+                dragging += DRAG_RIGHT;
             }
             // Levels run 0..1 and map to rows 255 down to -1, so a level of 0.5 sits at row 127.
             if (Math.Abs(e.Y - (255 - (256 * bottomLevel))) < Configuration.clickEpsilon)
             {
-                dragging += 4;
+                dragging += DRAG_BOTTOM;
             }
             if (Math.Abs(e.Y - (255 - (256 * topLevel))) < Configuration.clickEpsilon)
             {
-                dragging += 8;
+                dragging += DRAG_TOP;
             }
             // Clicking near both frequency edges sets bits 1 (left) and 2 (right). Only the edge
             // on the clicked side is kept: a click left of leftIndex drops the right-edge bit, any
             // other click drops the left-edge bit.
-            if (((dragging & 1) > 0) && ((dragging & 2) > 0))
+            if (((dragging & DRAG_LEFT) > 0) && ((dragging & DRAG_RIGHT) > 0))
             {
                 if (e.X < leftIndex)
                 {
-                    dragging -= 2;
+                    dragging -= DRAG_RIGHT;
                 }
                 else
                 {
-                    dragging--;
+                    dragging -= DRAG_LEFT;
                 }
             }
             // Clicking near both level lines sets bits 4 (bottom) and 8 (top). A click above the
             // bottom line's row (smaller Y) keeps only the bottom bit, otherwise only the top bit
             // is kept. This way a drag never moves both lines at once.
-            if (((dragging & 4) > 0) && ((dragging & 8) > 0))
+            if (((dragging & DRAG_BOTTOM) > 0) && ((dragging & DRAG_TOP) > 0))
             {
                 if (e.Y < (255 - (256 * bottomLevel)))
                 {
-                    dragging -= 8;
+                    dragging -= DRAG_TOP;
                     return;
                 }
-                dragging -= 4;
+                dragging -= DRAG_BOTTOM;
             }
         }
 

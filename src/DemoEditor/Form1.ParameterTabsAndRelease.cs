@@ -24,7 +24,7 @@ namespace DemoEditor
             // the drawn area.
             if (e.X < 0 || e.X >= pictureBoxSpectrum.Width || e.Y < 0 || e.Y >= pictureBoxSpectrum.Height)
                 return;
-            if ((dragging & 1) > 0)
+            if ((dragging & DRAG_LEFT) > 0)
             {
                 LeftIndex = e.X;
                 // Dragging one frequency line past the other pushes the other along, so left never
@@ -32,13 +32,13 @@ namespace DemoEditor
                 if (leftIndex > rightIndex)
                     RightIndex = leftIndex;
             }
-            if ((dragging & 2) > 0)
+            if ((dragging & DRAG_RIGHT) > 0)
             {
                 RightIndex = e.X;
                 if (rightIndex < leftIndex)
                     LeftIndex = rightIndex;
             }
-            if ((dragging & 4) > 0)
+            if ((dragging & DRAG_BOTTOM) > 0)
             {
                 // The level runs from 1 at the top pixel down, at 1/256 per pixel. Example: y=64
                 // gives 0.75.
@@ -48,7 +48,7 @@ namespace DemoEditor
                 if (bottomLevel >= topLevel)
                     TopLevel = bottomLevel + 0.00390625f;
             }
-            if ((dragging & 8) > 0)
+            if ((dragging & DRAG_TOP) > 0)
             {
                 TopLevel = 1.0f - e.Y / 256.0f;
                 if (topLevel <= bottomLevel)
