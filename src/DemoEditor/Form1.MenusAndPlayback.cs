@@ -678,7 +678,7 @@ namespace DemoEditor
             if (tb.Midi.getButtonState(12)) // time set button active?
             {
                 tb.Midi.getMIDIValue(12, out midiSliderValue);
-                tb.PositionMode = 2;
+                tb.PositionMode = TrackBar.SPM_C;
                 tb.setPositionAbsolute(tb.CurrentPosition + midiSliderValue - 0.5f);
                 if (tb.CurrentPosition < tb.StartPosition)
                 {
@@ -696,7 +696,7 @@ namespace DemoEditor
             }
             else if (tb.Midi.getMIDIValue(12, out midiSliderValue))
             {
-                tb.PositionMode = 2;
+                tb.PositionMode = TrackBar.SPM_C;
                 tb.setPositionAbsolute(midiSliderValue * tb.getTotalLength());
                 updateGUI();
                 if (selectedParam != null)
@@ -707,13 +707,13 @@ namespace DemoEditor
             // Channels 13 and 14 also set the absolute position, but in position modes 0 and 1.
             if (tb.Midi.getMIDIValue(13, out midiSliderValue))
             {
-                tb.PositionMode = 0;
+                tb.PositionMode = TrackBar.SPM_S;
                 tb.setPositionAbsolute(midiSliderValue * tb.getTotalLength());
                 updateGUI();
             }
             if (tb.Midi.getMIDIValue(14, out midiSliderValue))
             {
-                tb.PositionMode = 1;
+                tb.PositionMode = TrackBar.SPM_L;
                 tb.setPositionAbsolute(midiSliderValue * tb.getTotalLength());
                 updateGUI();
             }
