@@ -465,10 +465,9 @@ namespace DemoEditor
             // as the cursor.
             foreach (float tick in MySound.ticks)
             {
-                float tickpos = (float)tick;
-                if (tickpos >= par.OwnerFunction.OwnerPart.StartPos && tickpos <= par.OwnerFunction.OwnerPart.StartPos + par.OwnerFunction.OwnerPart.Length)
+                if (tick >= par.OwnerFunction.OwnerPart.StartPos && tick <= par.OwnerFunction.OwnerPart.StartPos + par.OwnerFunction.OwnerPart.Length)
                 {
-                    float xpos = par.OwnerFunction.OwnerPart.getRelativePosition(tickpos) * pictureBoxLinear.Width;
+                    float xpos = par.OwnerFunction.OwnerPart.getRelativePosition(tick) * pictureBoxLinear.Width;
                     myGLinear.DrawLine(new Pen(Brushes.Green), xpos, 0, xpos, pictureBoxLinear.Height);
                 }
             }
