@@ -819,7 +819,7 @@ namespace DemoEditor
                         fileIn = new FileStream(iter, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                         fileInDat = new BinaryReader(fileIn);
                         // Write file offset
-                        fileOutString.Write((uint)fileOriginalOffset);
+                        fileOutString.Write(fileOriginalOffset);
                         // Write file Size
                         int writtenBytes = appendFile(null, fileInDat, fileIn.Length);
                         if (writtenBytes < 0)
@@ -844,7 +844,7 @@ namespace DemoEditor
                             fileIn = new FileStream("data\\" + iter, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                             fileInDat = new BinaryReader(fileIn);
                             // Write file offset
-                            fileOutString.Write((uint)fileOriginalOffset);
+                            fileOutString.Write(fileOriginalOffset);
                             // Write file Size
                             int writtenBytes = appendFile(null, fileInDat, fileIn.Length);
                             if (writtenBytes < 0)
