@@ -3180,9 +3180,9 @@ namespace DemoEditor {
         		this.listBoxFunctions.Size = new System.Drawing.Size(131, 364);
         		this.listBoxFunctions.TabIndex = 3;
         		this.toolTip1.SetToolTip(this.listBoxFunctions, "Drag any function into a part to add it");
-        		this.listBoxFunctions.GiveFeedback += new System.Windows.Forms.GiveFeedbackEventHandler(this.listBox1_GiveFeedback);
-        		this.listBoxFunctions.QueryContinueDrag += new System.Windows.Forms.QueryContinueDragEventHandler(this.listBox1_QueryContinueDrag);
-        		this.listBoxFunctions.MouseDown += new System.Windows.Forms.MouseEventHandler(this.listBox1_MouseDown);
+        		this.listBoxFunctions.GiveFeedback += new System.Windows.Forms.GiveFeedbackEventHandler(this.listBoxFunctions_GiveFeedback);
+        		this.listBoxFunctions.QueryContinueDrag += new System.Windows.Forms.QueryContinueDragEventHandler(this.listBoxFunctions_QueryContinueDrag);
+        		this.listBoxFunctions.MouseDown += new System.Windows.Forms.MouseEventHandler(this.listBoxFunctions_MouseDown);
         		// 
         		// listBoxTemplates
         		// 

@@ -395,7 +395,7 @@ namespace DemoEditor
         }
 
         // drag and drop support in function list
-        private void listBox1_MouseDown(object sender, MouseEventArgs e)
+        private void listBoxFunctions_MouseDown(object sender, MouseEventArgs e)
         {
             if (fctLibrary.Count == 0)
             {
@@ -410,7 +410,7 @@ namespace DemoEditor
             Cursor = Cursors.Default;
         }
 
-        void listBox1_GiveFeedback(object sender, GiveFeedbackEventArgs e)
+        void listBoxFunctions_GiveFeedback(object sender, GiveFeedbackEventArgs e)
         {
             e.UseDefaultCursors = false;
             Cursor = Cursors.UpArrow;
@@ -421,7 +421,7 @@ namespace DemoEditor
         /// converted to form coordinates and then shifted into the picture box, because tb.inPart
         /// expects picture box coordinates.
         /// </summary>
-        void listBox1_QueryContinueDrag(object sender, QueryContinueDragEventArgs e)
+        void listBoxFunctions_QueryContinueDrag(object sender, QueryContinueDragEventArgs e)
         {
             int x, y;
             Point pt = PointToClient(Control.MousePosition);
