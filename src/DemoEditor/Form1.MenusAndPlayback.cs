@@ -424,8 +424,7 @@ namespace DemoEditor
         void listBoxFunctions_QueryContinueDrag(object sender, QueryContinueDragEventArgs e)
         {
             int x, y;
-            Point pt = PointToClient(Control.MousePosition);
-            x = pt.X;
+            x = PointToClient(Control.MousePosition).X;
             y = PointToClient(Control.MousePosition).Y;
             // Escape abandons the drag without adding anything.
             if (e.EscapePressed)
