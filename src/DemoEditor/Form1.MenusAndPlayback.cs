@@ -27,7 +27,6 @@ namespace DemoEditor
             }
             BinaryReader br = new BinaryReader(iStream);
             string fctFilename;
-            string tmp;
 
             // The version string is read before anything is cleared, so a file that does not match
             // leaves the current timeline untouched.
@@ -40,7 +39,7 @@ namespace DemoEditor
 
             tb.clearAll();
             // The exe name has to be read to keep the stream aligned, but its value is not kept.
-            tmp = br.ReadString(); // only exe
+            br.ReadString(); // only exe
             fctFilename = br.ReadString();
             Helper.verboseLine("fctFilename " + fctFilename);
             Stream fctStream = FileSystem.getStreamForFilename(fctFilename);
