@@ -242,7 +242,7 @@ namespace DemoEditor
 
         private int getChannelForTextBox(TextBox textBox)
         {
-            int spinnerNum = -1;
+            int channel = -1;
 
             // Maps a min or max text box to its zero-based MIDI channel by control name;
             // textBoxMax5 gives 4. Any other name returns -1.
@@ -250,65 +250,65 @@ namespace DemoEditor
             {
                 case "textBoxMin1":
                 case "textBoxMax1":
-                    spinnerNum = 0;
+                    channel = 0;
                     break;
 
                 case "textBoxMin2":
                 case "textBoxMax2":
-                    spinnerNum = 1;
+                    channel = 1;
                     break;
 
                 case "textBoxMin3":
                 case "textBoxMax3":
-                    spinnerNum = 2;
+                    channel = 2;
                     break;
 
                 case "textBoxMin4":
                 case "textBoxMax4":
-                    spinnerNum = 3;
+                    channel = 3;
                     break;
 
                 case "textBoxMin5":
                 case "textBoxMax5":
-                    spinnerNum = 4;
+                    channel = 4;
                     break;
 
                 case "textBoxMin6":
                 case "textBoxMax6":
-                    spinnerNum = 5;
+                    channel = 5;
                     break;
 
                 case "textBoxMin7":
                 case "textBoxMax7":
-                    spinnerNum = 6;
+                    channel = 6;
                     break;
 
                 case "textBoxMin8":
                 case "textBoxMax8":
-                    spinnerNum = 7;
+                    channel = 7;
                     break;
 
                 case "textBoxMin9":
                 case "textBoxMax9":
-                    spinnerNum = 8;
+                    channel = 8;
                     break;
 
                 case "textBoxMin10":
                 case "textBoxMax10":
-                    spinnerNum = 9;
+                    channel = 9;
                     break;
 
                 case "textBoxMin11":
                 case "textBoxMax11":
-                    spinnerNum = 10;
+                    channel = 10;
                     break;
 
                 case "textBoxMin12":
                 case "textBoxMax12":
-                    spinnerNum = 11;
+                    channel = 11;
                     break;
             }
-            return spinnerNum;
+            return channel;
         }
 
         private void setParamMin(TextBox textBox)
