@@ -802,7 +802,7 @@ namespace DemoEditor
             {
                 System.IO.File.Copy(Application.ExecutablePath, dialog.FileName, true);
                 FileStream fileOut = new FileStream(dialog.FileName, FileMode.Append);
-                BinaryWriter fileOutString = new BinaryWriter(fileOut);
+                BinaryWriter fileOutWriter = new BinaryWriter(fileOut);
                 // This is the length of the copied exe, where appended data begins. The trailer
                 // writes it last so the packed data can be located from the end of the file.
                 uint fileOffset = (uint)fileOut.Length;
@@ -813,26 +813,26 @@ namespace DemoEditor
                 {
                     Helper.verboseLine("Writing " + iter);
                     FileStream fileIn;
-                    BinaryReader fileInDat;
+                    BinaryReader fileInReader;
                     try
                     {
                         fileIn = new FileStream(iter, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-                        fileInDat = new BinaryReader(fileIn);
+                        fileInReader = new BinaryReader(fileIn);
                         // Write file offset
-                        fileOutString.Write(fileOriginalOffset);
+                        fileOutWriter.Write(fileOriginalOffset);
                         // Write file Size
-                        int writtenBytes = appendFile(null, fileInDat, fileIn.Length);
+                        int writtenBytes = appendFile(null, fileInReader, fileIn.Length);
                         if (writtenBytes < 0)
-                            fileOutString.Write((int)-fileIn.Length);
+                            fileOutWriter.Write((int)-fileIn.Length);
                         else
-                            fileOutString.Write((int)fileIn.Length);
+                            fileOutWriter.Write((int)fileIn.Length);
                         // Write filename
-                        fileOutString.Write(iter);
+                        fileOutWriter.Write(iter);
                         // Offsets advance by the stored size, compressed or raw. Example: stored
                         // sizes -400 and 300 give offsets base, base+400.
                         fileOriginalOffset += (uint)Math.Abs(writtenBytes);
 
-                        fileInDat.Close();
+                        fileInReader.Close();
                         fileIn.Close();
                     }
                     catch (Exception)
@@ -842,20 +842,20 @@ namespace DemoEditor
                         try
                         {
                             fileIn = new FileStream("data\\" + iter, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-                            fileInDat = new BinaryReader(fileIn);
+                            fileInReader = new BinaryReader(fileIn);
                             // Write file offset
-                            fileOutString.Write(fileOriginalOffset);
+                            fileOutWriter.Write(fileOriginalOffset);
                             // Write file Size
-                            int writtenBytes = appendFile(null, fileInDat, fileIn.Length);
+                            int writtenBytes = appendFile(null, fileInReader, fileIn.Length);
                             if (writtenBytes < 0)
-                                fileOutString.Write((int)-fileIn.Length);
+                                fileOutWriter.Write((int)-fileIn.Length);
                             else
-                                fileOutString.Write((int)fileIn.Length);
+                                fileOutWriter.Write((int)fileIn.Length);
                             // Write filename with path
-                            fileOutString.Write("data\\" + iter);
+                            fileOutWriter.Write("data\\" + iter);
                             fileOriginalOffset += (uint)Math.Abs(writtenBytes);
 
-                            fileInDat.Close();
+                            fileInReader.Close();
                             fileIn.Close();
                         }
                         catch (Exception)
@@ -873,13 +873,13 @@ namespace DemoEditor
                 foreach (string iter in filesUsed)
                 {
                     FileStream fileIn;
-                    BinaryReader fileInDat;
+                    BinaryReader fileInReader;
                     try
                     {
                         fileIn = new FileStream(iter, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-                        fileInDat = new BinaryReader(fileIn);
-                        appendFile(fileOutString, fileInDat, fileIn.Length);
-                        fileInDat.Close();
+                        fileInReader = new BinaryReader(fileIn);
+                        appendFile(fileOutWriter, fileInReader, fileIn.Length);
+                        fileInReader.Close();
                         fileIn.Close();
                     }
                     catch (Exception)
@@ -887,9 +887,9 @@ namespace DemoEditor
                         try
                         {
                             fileIn = new FileStream("data\\" + iter, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-                            fileInDat = new BinaryReader(fileIn);
-                            appendFile(fileOutString, fileInDat, fileIn.Length);
-                            fileInDat.Close();
+                            fileInReader = new BinaryReader(fileIn);
+                            appendFile(fileOutWriter, fileInReader, fileIn.Length);
+                            fileInReader.Close();
                             fileIn.Close();
                         }
                         catch (Exception)
@@ -899,12 +899,12 @@ namespace DemoEditor
                     }
                 }
                 // Write offset where to find magic to find beginning of data
-                fileOutString.Write(fileOffset);
+                fileOutWriter.Write(fileOffset);
                 // Write file count
-                fileOutString.Write((uint)filesUsed.Count);
+                fileOutWriter.Write((uint)filesUsed.Count);
                 // Write if this is datafile-exe or full-exe
-                fileOutString.Write(FileSystem.fullExeFlag);
-                fileOutString.Close();
+                fileOutWriter.Write(FileSystem.fullExeFlag);
+                fileOutWriter.Close();
                 fileOut.Close();
             }
             catch (Exception e1)
