@@ -786,9 +786,9 @@ namespace DemoEditor
                 filesUsed.Add(fctFilename);
             if (thisFilename != "")
                 filesUsed.Add(thisFilename);
-            foreach (string iter in filesUsed)
+            foreach (string filename in filesUsed)
             {
-                Helper.verboseLine("Used file: \"" + iter + "\"");
+                Helper.verboseLine("Used file: \"" + filename + "\"");
             }
             SaveFileDialog dialog = new SaveFileDialog();
             dialog.CheckFileExists = false;
@@ -809,14 +809,14 @@ namespace DemoEditor
                 uint fileOriginalOffset = fileOffset;
                 // First pass: writes only the table. appendFile runs with a null writer just to
                 // learn each stored size, so the offsets are known before any body is written.
-                foreach (string iter in filesUsed)
+                foreach (string filename in filesUsed)
                 {
-                    Helper.verboseLine("Writing " + iter);
+                    Helper.verboseLine("Writing " + filename);
                     FileStream fileIn;
                     BinaryReader fileInReader;
                     try
                     {
-                        fileIn = new FileStream(iter, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+                        fileIn = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                         fileInReader = new BinaryReader(fileIn);
                         // Write file offset
                         fileOutWriter.Write(fileOriginalOffset);
@@ -827,7 +827,7 @@ namespace DemoEditor
                         else
                             fileOutWriter.Write((int)fileIn.Length);
                         // Write filename
-                        fileOutWriter.Write(iter);
+                        fileOutWriter.Write(filename);
                         // Offsets advance by the stored size, compressed or raw. Example: stored
                         // sizes -400 and 300 give offsets base, base+400.
                         fileOriginalOffset += (uint)Math.Abs(writtenBytes);
@@ -841,7 +841,7 @@ namespace DemoEditor
                         // the stored name gets that prefix so it matches what the body pass opens.
                         try
                         {
-                            fileIn = new FileStream("data\\" + iter, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+                            fileIn = new FileStream("data\\" + filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                             fileInReader = new BinaryReader(fileIn);
                             // Write file offset
                             fileOutWriter.Write(fileOriginalOffset);
@@ -852,7 +852,7 @@ namespace DemoEditor
                             else
                                 fileOutWriter.Write((int)fileIn.Length);
                             // Write filename with path
-                            fileOutWriter.Write("data\\" + iter);
+                            fileOutWriter.Write("data\\" + filename);
                             fileOriginalOffset += (uint)Math.Abs(writtenBytes);
 
                             fileInReader.Close();
@@ -862,7 +862,7 @@ namespace DemoEditor
                         {
                             // errorExit is called inside the outer try, so any table written so
                             // far is left in the partially built output.
-                            Helper.errorExit("File " + iter + " not found");
+                            Helper.errorExit("File " + filename + " not found");
                         }
                     }
                 }
@@ -870,13 +870,13 @@ namespace DemoEditor
                 // resolve the same path fallback as the first pass, or the table offsets no longer
                 // match the bodies. Each file is compressed again here, so the decision must come
                 // out the same as in the first pass.
-                foreach (string iter in filesUsed)
+                foreach (string filename in filesUsed)
                 {
                     FileStream fileIn;
                     BinaryReader fileInReader;
                     try
                     {
-                        fileIn = new FileStream(iter, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+                        fileIn = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                         fileInReader = new BinaryReader(fileIn);
                         appendFile(fileOutWriter, fileInReader, fileIn.Length);
                         fileInReader.Close();
@@ -886,7 +886,7 @@ namespace DemoEditor
                     {
                         try
                         {
-                            fileIn = new FileStream("data\\" + iter, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+                            fileIn = new FileStream("data\\" + filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                             fileInReader = new BinaryReader(fileIn);
                             appendFile(fileOutWriter, fileInReader, fileIn.Length);
                             fileInReader.Close();
@@ -894,7 +894,7 @@ namespace DemoEditor
                         }
                         catch (Exception)
                         {
-                            Helper.errorExit("File " + iter + " not found");
+                            Helper.errorExit("File " + filename + " not found");
                         }
                     }
                 }
