@@ -542,14 +542,14 @@ namespace DemoEditor
             // Uses the last recorded mouse position, so the split is made at the function under
             // the point where the context menu was opened, not where the cursor is now. Nothing
             // here guards a null result, so the menu must only be offered over a function.
-            Function newSplitFunction = tb.getFunctionAtPoint(allLastMouseX, allLastMouseY);
+            Function splitFunction = tb.getFunctionAtPoint(allLastMouseX, allLastMouseY);
 
-            Part lowerPart = newSplitFunction.OwnerPart;
+            Part originalPart = splitFunction.OwnerPart;
 
             // A part on track 0 cannot get a part above it, so the new part always goes to track 1
             // without asking.
             int newTrack = -1;
-            if (lowerPart.Track == 0)
+            if (originalPart.Track == 0)
             {
                 newTrack = 1;
             }
@@ -570,34 +570,34 @@ namespace DemoEditor
                 if (whereToCreate == 0)
                 {
                     //above
-                    newTrack = lowerPart.Track - 1;
+                    newTrack = originalPart.Track - 1;
                 }
                 else
                 {
                     //below
-                    newTrack = lowerPart.Track + 1;
+                    newTrack = originalPart.Track + 1;
                 }
             }
 
             // The function list is copied before it is cleared, because the loop below refills
-            // lowerPart.Functions through addFunction while walking the copy.
+            // originalPart.Functions through addFunction while walking the copy.
             List<Function> functions = new List<Function>();
-            foreach (Function f in lowerPart.Functions)
+            foreach (Function f in originalPart.Functions)
             {
                 functions.Add(f);
             }
-            lowerPart.Functions.Clear();
-            // The clone is taken after the clear so upperPart starts with no functions and only
+            originalPart.Functions.Clear();
+            // The clone is taken after the clear so newPart starts with no functions and only
             // receives the ones given to it below.
-            Part upperPart = lowerPart.clone();
-            upperPart.Track = newTrack;
+            Part newPart = originalPart.clone();
+            newPart.Track = newTrack;
             // Functions before the clicked one keep this flag true; from the clicked function
-            // onward it is false. The order of lowerPart.Functions therefore decides which side
+            // onward it is false. The order of originalPart.Functions therefore decides which side
             // each function lands on.
             bool functionsBelongToOtherPart = true;
             foreach (Function f in functions)
             {
-                if (f == newSplitFunction)
+                if (f == splitFunction)
                 {
                     functionsBelongToOtherPart = false;
                 }
@@ -608,31 +608,31 @@ namespace DemoEditor
                     // before the split go to the new part and the rest stay in the original;
                     // placing it below swaps this, so the new part always holds the functions from
                     // the split point on.
-                    if (newTrack < lowerPart.Track)
+                    if (newTrack < originalPart.Track)
                     {
-                        upperPart.addFunction(f);
+                        newPart.addFunction(f);
                     }
                     else
                     {
-                        lowerPart.addFunction(f);
+                        originalPart.addFunction(f);
                     }
                 }
                 else
                 {
-                    if (newTrack < lowerPart.Track)
+                    if (newTrack < originalPart.Track)
                     {
-                        lowerPart.addFunction(f);
+                        originalPart.addFunction(f);
                     }
                     else
                     {
-                        upperPart.addFunction(f);
+                        newPart.addFunction(f);
                     }
                 }
             }
 
             // Only the new part is added to the timeline; the original part is already there and
             // was only refilled in place.
-            tb.addPart(upperPart);
+            tb.addPart(newPart);
 
             updateGUI();
         }
