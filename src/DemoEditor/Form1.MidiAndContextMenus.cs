@@ -674,19 +674,19 @@ namespace DemoEditor
 
             // Functions of all selected parts, master included, are collected into a temporary
             // part first so that clearing the master below does not lose its own functions.
-            Part cloned = new Part("", 0, 0);
+            Part collectedPart = new Part("", 0, 0);
 
             foreach (Part p in mergeParts)
             {
                 foreach (Function f in p.Functions)
                 {
-                    cloned.addFunction(f);
+                    collectedPart.addFunction(f);
                 }
             }
 
             masterPart.Functions.Clear();
 
-            foreach (Function f in cloned.Functions)
+            foreach (Function f in collectedPart.Functions)
             {
                 masterPart.addFunction(f);
             }
