@@ -27,7 +27,6 @@ namespace DemoEditor
             }
             BinaryReader br = new BinaryReader(iStream);
             string fctFilename;
-            string tmp;
 
             // The version string is read before anything is cleared, so a file that does not match
             // leaves the current timeline untouched.
@@ -40,7 +39,7 @@ namespace DemoEditor
 
             tb.clearAll();
             // The exe name has to be read to keep the stream aligned, but its value is not kept.
-            tmp = br.ReadString(); // only exe
+            br.ReadString(); // only exe
             fctFilename = br.ReadString();
             Helper.verboseLine("fctFilename " + fctFilename);
             Stream fctStream = FileSystem.getStreamForFilename(fctFilename);
@@ -223,7 +222,7 @@ namespace DemoEditor
 
         private void toolStripMenuItemCreatePart_Click(object sender, EventArgs e)
         {
-            mouseMode = 6;
+            mouseMode = MM_CREATE_PART;
         }
 
         private void toolStripMenuItemCut_Click(object sender, EventArgs e)
@@ -244,7 +243,7 @@ namespace DemoEditor
         private void toolStripMenuItemPaste_Click(object sender, EventArgs e)
         {
             tb.paste();
-            mouseMode = 1;
+            mouseMode = MM_MOVE_PART;
             mouseDown = true;
             mouseDiffX = allLastMouseX;
             lastMouseY = (int)allLastMouseY;
@@ -395,7 +394,7 @@ namespace DemoEditor
         }
 
         // drag and drop support in function list
-        private void listBox1_MouseDown(object sender, MouseEventArgs e)
+        private void listBoxFunctions_MouseDown(object sender, MouseEventArgs e)
         {
             if (fctLibrary.Count == 0)
             {
@@ -410,7 +409,7 @@ namespace DemoEditor
             Cursor = Cursors.Default;
         }
 
-        void listBox1_GiveFeedback(object sender, GiveFeedbackEventArgs e)
+        void listBoxFunctions_GiveFeedback(object sender, GiveFeedbackEventArgs e)
         {
             e.UseDefaultCursors = false;
             Cursor = Cursors.UpArrow;
@@ -421,11 +420,10 @@ namespace DemoEditor
         /// converted to form coordinates and then shifted into the picture box, because tb.inPart
         /// expects picture box coordinates.
         /// </summary>
-        void listBox1_QueryContinueDrag(object sender, QueryContinueDragEventArgs e)
+        void listBoxFunctions_QueryContinueDrag(object sender, QueryContinueDragEventArgs e)
         {
             int x, y;
-            Point pt = PointToClient(Control.MousePosition);
-            x = pt.X;
+            x = PointToClient(Control.MousePosition).X;
             y = PointToClient(Control.MousePosition).Y;
             // Escape abandons the drag without adding anything.
             if (e.EscapePressed)
@@ -678,7 +676,7 @@ namespace DemoEditor
             if (tb.Midi.getButtonState(12)) // time set button active?
             {
                 tb.Midi.getMIDIValue(12, out midiSliderValue);
-                tb.PositionMode = 2;
+                tb.PositionMode = TrackBar.SPM_C;
                 tb.setPositionAbsolute(tb.CurrentPosition + midiSliderValue - 0.5f);
                 if (tb.CurrentPosition < tb.StartPosition)
                 {
@@ -696,7 +694,7 @@ namespace DemoEditor
             }
             else if (tb.Midi.getMIDIValue(12, out midiSliderValue))
             {
-                tb.PositionMode = 2;
+                tb.PositionMode = TrackBar.SPM_C;
                 tb.setPositionAbsolute(midiSliderValue * tb.getTotalLength());
                 updateGUI();
                 if (selectedParam != null)
@@ -707,13 +705,13 @@ namespace DemoEditor
             // Channels 13 and 14 also set the absolute position, but in position modes 0 and 1.
             if (tb.Midi.getMIDIValue(13, out midiSliderValue))
             {
-                tb.PositionMode = 0;
+                tb.PositionMode = TrackBar.SPM_S;
                 tb.setPositionAbsolute(midiSliderValue * tb.getTotalLength());
                 updateGUI();
             }
             if (tb.Midi.getMIDIValue(14, out midiSliderValue))
             {
-                tb.PositionMode = 1;
+                tb.PositionMode = TrackBar.SPM_L;
                 tb.setPositionAbsolute(midiSliderValue * tb.getTotalLength());
                 updateGUI();
             }
@@ -1080,46 +1078,46 @@ namespace DemoEditor
             dragging = 0;
             if (Math.Abs(e.X - leftIndex) < Configuration.clickEpsilon)
             {
-                dragging++;
+                dragging += DRAG_LEFT;
             }
             if (Math.Abs(e.X - rightIndex) < Configuration.clickEpsilon)
             {
-                dragging += 2;
+                dragging += DRAG_RIGHT;
             }
             // Levels run 0..1 and map to rows 255 down to -1, so a level of 0.5 sits at row 127.
             if (Math.Abs(e.Y - (255 - (256 * bottomLevel))) < Configuration.clickEpsilon)
             {
-                dragging += 4;
+                dragging += DRAG_BOTTOM;
             }
             if (Math.Abs(e.Y - (255 - (256 * topLevel))) < Configuration.clickEpsilon)
             {
-                dragging += 8;
+                dragging += DRAG_TOP;
             }
             // Clicking near both frequency edges sets bits 1 (left) and 2 (right). Only the edge
             // on the clicked side is kept: a click left of leftIndex drops the right-edge bit, any
             // other click drops the left-edge bit.
-            if (((dragging & 1) > 0) && ((dragging & 2) > 0))
+            if (((dragging & DRAG_LEFT) > 0) && ((dragging & DRAG_RIGHT) > 0))
             {
                 if (e.X < leftIndex)
                 {
-                    dragging -= 2;
+                    dragging -= DRAG_RIGHT;
                 }
                 else
                 {
-                    dragging--;
+                    dragging -= DRAG_LEFT;
                 }
             }
             // Clicking near both level lines sets bits 4 (bottom) and 8 (top). A click above the
             // bottom line's row (smaller Y) keeps only the bottom bit, otherwise only the top bit
             // is kept. This way a drag never moves both lines at once.
-            if (((dragging & 4) > 0) && ((dragging & 8) > 0))
+            if (((dragging & DRAG_BOTTOM) > 0) && ((dragging & DRAG_TOP) > 0))
             {
                 if (e.Y < (255 - (256 * bottomLevel)))
                 {
-                    dragging -= 8;
+                    dragging -= DRAG_TOP;
                     return;
                 }
-                dragging -= 4;
+                dragging -= DRAG_BOTTOM;
             }
         }
 

@@ -242,7 +242,7 @@ namespace DemoEditor
 
         private int getChannelForTextBox(TextBox textBox)
         {
-            int spinnerNum = -1;
+            int channel = -1;
 
             // Maps a min or max text box to its zero-based MIDI channel by control name;
             // textBoxMax5 gives 4. Any other name returns -1.
@@ -250,65 +250,65 @@ namespace DemoEditor
             {
                 case "textBoxMin1":
                 case "textBoxMax1":
-                    spinnerNum = 0;
+                    channel = 0;
                     break;
 
                 case "textBoxMin2":
                 case "textBoxMax2":
-                    spinnerNum = 1;
+                    channel = 1;
                     break;
 
                 case "textBoxMin3":
                 case "textBoxMax3":
-                    spinnerNum = 2;
+                    channel = 2;
                     break;
 
                 case "textBoxMin4":
                 case "textBoxMax4":
-                    spinnerNum = 3;
+                    channel = 3;
                     break;
 
                 case "textBoxMin5":
                 case "textBoxMax5":
-                    spinnerNum = 4;
+                    channel = 4;
                     break;
 
                 case "textBoxMin6":
                 case "textBoxMax6":
-                    spinnerNum = 5;
+                    channel = 5;
                     break;
 
                 case "textBoxMin7":
                 case "textBoxMax7":
-                    spinnerNum = 6;
+                    channel = 6;
                     break;
 
                 case "textBoxMin8":
                 case "textBoxMax8":
-                    spinnerNum = 7;
+                    channel = 7;
                     break;
 
                 case "textBoxMin9":
                 case "textBoxMax9":
-                    spinnerNum = 8;
+                    channel = 8;
                     break;
 
                 case "textBoxMin10":
                 case "textBoxMax10":
-                    spinnerNum = 9;
+                    channel = 9;
                     break;
 
                 case "textBoxMin11":
                 case "textBoxMax11":
-                    spinnerNum = 10;
+                    channel = 10;
                     break;
 
                 case "textBoxMin12":
                 case "textBoxMax12":
-                    spinnerNum = 11;
+                    channel = 11;
                     break;
             }
-            return spinnerNum;
+            return channel;
         }
 
         private void setParamMin(TextBox textBox)
@@ -542,14 +542,14 @@ namespace DemoEditor
             // Uses the last recorded mouse position, so the split is made at the function under
             // the point where the context menu was opened, not where the cursor is now. Nothing
             // here guards a null result, so the menu must only be offered over a function.
-            Function newSplitFunction = tb.getFunctionAtPoint(allLastMouseX, allLastMouseY);
+            Function splitFunction = tb.getFunctionAtPoint(allLastMouseX, allLastMouseY);
 
-            Part lowerPart = newSplitFunction.OwnerPart;
+            Part originalPart = splitFunction.OwnerPart;
 
             // A part on track 0 cannot get a part above it, so the new part always goes to track 1
             // without asking.
             int newTrack = -1;
-            if (lowerPart.Track == 0)
+            if (originalPart.Track == 0)
             {
                 newTrack = 1;
             }
@@ -570,34 +570,34 @@ namespace DemoEditor
                 if (whereToCreate == 0)
                 {
                     //above
-                    newTrack = lowerPart.Track - 1;
+                    newTrack = originalPart.Track - 1;
                 }
                 else
                 {
                     //below
-                    newTrack = lowerPart.Track + 1;
+                    newTrack = originalPart.Track + 1;
                 }
             }
 
             // The function list is copied before it is cleared, because the loop below refills
-            // lowerPart.Functions through addFunction while walking the copy.
+            // originalPart.Functions through addFunction while walking the copy.
             List<Function> functions = new List<Function>();
-            foreach (Function f in lowerPart.Functions)
+            foreach (Function f in originalPart.Functions)
             {
                 functions.Add(f);
             }
-            lowerPart.Functions.Clear();
-            // The clone is taken after the clear so upperPart starts with no functions and only
+            originalPart.Functions.Clear();
+            // The clone is taken after the clear so newPart starts with no functions and only
             // receives the ones given to it below.
-            Part upperPart = lowerPart.clone();
-            upperPart.Track = newTrack;
+            Part newPart = originalPart.clone();
+            newPart.Track = newTrack;
             // Functions before the clicked one keep this flag true; from the clicked function
-            // onward it is false. The order of lowerPart.Functions therefore decides which side
+            // onward it is false. The order of originalPart.Functions therefore decides which side
             // each function lands on.
             bool functionsBelongToOtherPart = true;
             foreach (Function f in functions)
             {
-                if (f == newSplitFunction)
+                if (f == splitFunction)
                 {
                     functionsBelongToOtherPart = false;
                 }
@@ -608,31 +608,31 @@ namespace DemoEditor
                     // before the split go to the new part and the rest stay in the original;
                     // placing it below swaps this, so the new part always holds the functions from
                     // the split point on.
-                    if (newTrack < lowerPart.Track)
+                    if (newTrack < originalPart.Track)
                     {
-                        upperPart.addFunction(f);
+                        newPart.addFunction(f);
                     }
                     else
                     {
-                        lowerPart.addFunction(f);
+                        originalPart.addFunction(f);
                     }
                 }
                 else
                 {
-                    if (newTrack < lowerPart.Track)
+                    if (newTrack < originalPart.Track)
                     {
-                        lowerPart.addFunction(f);
+                        originalPart.addFunction(f);
                     }
                     else
                     {
-                        upperPart.addFunction(f);
+                        newPart.addFunction(f);
                     }
                 }
             }
 
             // Only the new part is added to the timeline; the original part is already there and
             // was only refilled in place.
-            tb.addPart(upperPart);
+            tb.addPart(newPart);
 
             updateGUI();
         }
@@ -674,19 +674,19 @@ namespace DemoEditor
 
             // Functions of all selected parts, master included, are collected into a temporary
             // part first so that clearing the master below does not lose its own functions.
-            Part cloned = new Part("", 0, 0);
+            Part collectedPart = new Part("", 0, 0);
 
             foreach (Part p in mergeParts)
             {
                 foreach (Function f in p.Functions)
                 {
-                    cloned.addFunction(f);
+                    collectedPart.addFunction(f);
                 }
             }
 
             masterPart.Functions.Clear();
 
-            foreach (Function f in cloned.Functions)
+            foreach (Function f in collectedPart.Functions)
             {
                 masterPart.addFunction(f);
             }

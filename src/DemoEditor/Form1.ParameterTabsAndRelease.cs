@@ -24,7 +24,7 @@ namespace DemoEditor
             // the drawn area.
             if (e.X < 0 || e.X >= pictureBoxSpectrum.Width || e.Y < 0 || e.Y >= pictureBoxSpectrum.Height)
                 return;
-            if ((dragging & 1) > 0)
+            if ((dragging & DRAG_LEFT) > 0)
             {
                 LeftIndex = e.X;
                 // Dragging one frequency line past the other pushes the other along, so left never
@@ -32,13 +32,13 @@ namespace DemoEditor
                 if (leftIndex > rightIndex)
                     RightIndex = leftIndex;
             }
-            if ((dragging & 2) > 0)
+            if ((dragging & DRAG_RIGHT) > 0)
             {
                 RightIndex = e.X;
                 if (rightIndex < leftIndex)
                     LeftIndex = rightIndex;
             }
-            if ((dragging & 4) > 0)
+            if ((dragging & DRAG_BOTTOM) > 0)
             {
                 // The level runs from 1 at the top pixel down, at 1/256 per pixel. Example: y=64
                 // gives 0.75.
@@ -48,7 +48,7 @@ namespace DemoEditor
                 if (bottomLevel >= topLevel)
                     TopLevel = bottomLevel + 0.00390625f;
             }
-            if ((dragging & 8) > 0)
+            if ((dragging & DRAG_TOP) > 0)
             {
                 TopLevel = 1.0f - e.Y / 256.0f;
                 if (topLevel <= bottomLevel)
@@ -465,10 +465,9 @@ namespace DemoEditor
             // as the cursor.
             foreach (float tick in MySound.ticks)
             {
-                float tickpos = (float)tick;
-                if (tickpos >= par.OwnerFunction.OwnerPart.StartPos && tickpos <= par.OwnerFunction.OwnerPart.StartPos + par.OwnerFunction.OwnerPart.Length)
+                if (tick >= par.OwnerFunction.OwnerPart.StartPos && tick <= par.OwnerFunction.OwnerPart.StartPos + par.OwnerFunction.OwnerPart.Length)
                 {
-                    float xpos = par.OwnerFunction.OwnerPart.getRelativePosition(tickpos) * pictureBoxLinear.Width;
+                    float xpos = par.OwnerFunction.OwnerPart.getRelativePosition(tick) * pictureBoxLinear.Width;
                     myGLinear.DrawLine(new Pen(Brushes.Green), xpos, 0, xpos, pictureBoxLinear.Height);
                 }
             }
@@ -787,9 +786,9 @@ namespace DemoEditor
                 filesUsed.Add(fctFilename);
             if (thisFilename != "")
                 filesUsed.Add(thisFilename);
-            foreach (string iter in filesUsed)
+            foreach (string filename in filesUsed)
             {
-                Helper.verboseLine("Used file: \"" + iter + "\"");
+                Helper.verboseLine("Used file: \"" + filename + "\"");
             }
             SaveFileDialog dialog = new SaveFileDialog();
             dialog.CheckFileExists = false;
@@ -803,37 +802,37 @@ namespace DemoEditor
             {
                 System.IO.File.Copy(Application.ExecutablePath, dialog.FileName, true);
                 FileStream fileOut = new FileStream(dialog.FileName, FileMode.Append);
-                BinaryWriter fileOutString = new BinaryWriter(fileOut);
+                BinaryWriter fileOutWriter = new BinaryWriter(fileOut);
                 // This is the length of the copied exe, where appended data begins. The trailer
                 // writes it last so the packed data can be located from the end of the file.
                 uint fileOffset = (uint)fileOut.Length;
                 uint fileOriginalOffset = fileOffset;
                 // First pass: writes only the table. appendFile runs with a null writer just to
                 // learn each stored size, so the offsets are known before any body is written.
-                foreach (string iter in filesUsed)
+                foreach (string filename in filesUsed)
                 {
-                    Helper.verboseLine("Writing " + iter);
+                    Helper.verboseLine("Writing " + filename);
                     FileStream fileIn;
-                    BinaryReader fileInDat;
+                    BinaryReader fileInReader;
                     try
                     {
-                        fileIn = new FileStream(iter, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-                        fileInDat = new BinaryReader(fileIn);
+                        fileIn = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+                        fileInReader = new BinaryReader(fileIn);
                         // Write file offset
-                        fileOutString.Write((uint)fileOriginalOffset);
+                        fileOutWriter.Write(fileOriginalOffset);
                         // Write file Size
-                        int writtenBytes = appendFile(null, fileInDat, fileIn.Length);
+                        int writtenBytes = appendFile(null, fileInReader, fileIn.Length);
                         if (writtenBytes < 0)
-                            fileOutString.Write((int)-fileIn.Length);
+                            fileOutWriter.Write((int)-fileIn.Length);
                         else
-                            fileOutString.Write((int)fileIn.Length);
+                            fileOutWriter.Write((int)fileIn.Length);
                         // Write filename
-                        fileOutString.Write(iter);
+                        fileOutWriter.Write(filename);
                         // Offsets advance by the stored size, compressed or raw. Example: stored
                         // sizes -400 and 300 give offsets base, base+400.
                         fileOriginalOffset += (uint)Math.Abs(writtenBytes);
 
-                        fileInDat.Close();
+                        fileInReader.Close();
                         fileIn.Close();
                     }
                     catch (Exception)
@@ -842,28 +841,28 @@ namespace DemoEditor
                         // the stored name gets that prefix so it matches what the body pass opens.
                         try
                         {
-                            fileIn = new FileStream("data\\" + iter, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-                            fileInDat = new BinaryReader(fileIn);
+                            fileIn = new FileStream("data\\" + filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+                            fileInReader = new BinaryReader(fileIn);
                             // Write file offset
-                            fileOutString.Write((uint)fileOriginalOffset);
+                            fileOutWriter.Write(fileOriginalOffset);
                             // Write file Size
-                            int writtenBytes = appendFile(null, fileInDat, fileIn.Length);
+                            int writtenBytes = appendFile(null, fileInReader, fileIn.Length);
                             if (writtenBytes < 0)
-                                fileOutString.Write((int)-fileIn.Length);
+                                fileOutWriter.Write((int)-fileIn.Length);
                             else
-                                fileOutString.Write((int)fileIn.Length);
+                                fileOutWriter.Write((int)fileIn.Length);
                             // Write filename with path
-                            fileOutString.Write("data\\" + iter);
+                            fileOutWriter.Write("data\\" + filename);
                             fileOriginalOffset += (uint)Math.Abs(writtenBytes);
 
-                            fileInDat.Close();
+                            fileInReader.Close();
                             fileIn.Close();
                         }
                         catch (Exception)
                         {
                             // errorExit is called inside the outer try, so any table written so
                             // far is left in the partially built output.
-                            Helper.errorExit("File " + iter + " not found");
+                            Helper.errorExit("File " + filename + " not found");
                         }
                     }
                 }
@@ -871,41 +870,41 @@ namespace DemoEditor
                 // resolve the same path fallback as the first pass, or the table offsets no longer
                 // match the bodies. Each file is compressed again here, so the decision must come
                 // out the same as in the first pass.
-                foreach (string iter in filesUsed)
+                foreach (string filename in filesUsed)
                 {
                     FileStream fileIn;
-                    BinaryReader fileInDat;
+                    BinaryReader fileInReader;
                     try
                     {
-                        fileIn = new FileStream(iter, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-                        fileInDat = new BinaryReader(fileIn);
-                        appendFile(fileOutString, fileInDat, fileIn.Length);
-                        fileInDat.Close();
+                        fileIn = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+                        fileInReader = new BinaryReader(fileIn);
+                        appendFile(fileOutWriter, fileInReader, fileIn.Length);
+                        fileInReader.Close();
                         fileIn.Close();
                     }
                     catch (Exception)
                     {
                         try
                         {
-                            fileIn = new FileStream("data\\" + iter, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-                            fileInDat = new BinaryReader(fileIn);
-                            appendFile(fileOutString, fileInDat, fileIn.Length);
-                            fileInDat.Close();
+                            fileIn = new FileStream("data\\" + filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+                            fileInReader = new BinaryReader(fileIn);
+                            appendFile(fileOutWriter, fileInReader, fileIn.Length);
+                            fileInReader.Close();
                             fileIn.Close();
                         }
                         catch (Exception)
                         {
-                            Helper.errorExit("File " + iter + " not found");
+                            Helper.errorExit("File " + filename + " not found");
                         }
                     }
                 }
                 // Write offset where to find magic to find beginning of data
-                fileOutString.Write(fileOffset);
+                fileOutWriter.Write(fileOffset);
                 // Write file count
-                fileOutString.Write((uint)filesUsed.Count);
+                fileOutWriter.Write((uint)filesUsed.Count);
                 // Write if this is datafile-exe or full-exe
-                fileOutString.Write(FileSystem.fullExeFlag);
-                fileOutString.Close();
+                fileOutWriter.Write(FileSystem.fullExeFlag);
+                fileOutWriter.Close();
                 fileOut.Close();
             }
             catch (Exception e1)
