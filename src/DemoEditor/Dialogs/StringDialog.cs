@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace DemoEditor
+namespace DemoEditor.Dialogs
 {
     /// <summary>
     /// Small modal box to edit one line of text. Callers place it with SetBounds(x, y, 0, 0), so
